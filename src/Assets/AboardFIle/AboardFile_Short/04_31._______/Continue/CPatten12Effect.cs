@@ -1,0 +1,51 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CPatten12Effect : MonoBehaviour
+{
+    public Animator _Patten11Animator;
+
+    public CScoreController _ScoreController;
+    public SpriteRenderer _Head;
+    public SpriteRenderer _Body;
+    public SpriteRenderer _Front_LeftLeg;
+    public SpriteRenderer _Front_RightLeg;
+    public SpriteRenderer _Back_LeftLeg;
+    public SpriteRenderer _Back_RightLeg;
+    public SpriteRenderer _TargetRender;
+    private void OnEnable()
+    {
+        _Patten11Animator.Play("input");
+    }
+    public void PattenEffect(GameObject col)
+    {
+        if (_ScoreController.CurrentScore >= _ScoreController.ClearScore)
+        {
+            GameObject[] objs = GameObject.FindGameObjectsWithTag("Player");
+            foreach (GameObject obj in objs)
+            {
+                Destroy(obj);
+            }
+            StartCoroutine(FadeOut());
+        }
+    }
+
+    IEnumerator FadeOut()
+    {
+        float time = 1;
+        while (time > 0)
+        {
+            time -= 0.1f;
+            _Head.color = new Vector4(1, 1, 1, time);
+            _Body.color = new Vector4(1, 1, 1, time);
+            _Front_LeftLeg.color = new Vector4(1, 1, 1, time);
+            _Front_RightLeg.color = new Vector4(1, 1, 1, time);
+            _Back_LeftLeg.color = new Vector4(1, 1, 1, time);
+            _Back_RightLeg.color = new Vector4(1, 1, 1, time);
+            _TargetRender.color = new Vector4(1, 1, 1, time);
+            yield return new WaitForSeconds(0.05f);
+        }
+        Destroy(this.gameObject);
+    }
+}

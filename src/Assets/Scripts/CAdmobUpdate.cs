@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CAdmobUpdate : MonoBehaviour
+{
+    void Start()
+    {
+        CAdmobCountCheck.UpdateInterestialAds();
+    }
+
+}

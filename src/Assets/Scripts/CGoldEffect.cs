@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CGoldEffect : MonoBehaviour
+{
+    public void GoldEffect()
+    {
+        this.gameObject.SetActive(false);
+
+    }
+}

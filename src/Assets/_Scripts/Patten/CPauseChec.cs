@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class CPauseChec : MonoBehaviour
+{
+    public bool _IsList;
+    public GameObject _LobyPanel;
+	// Use this for initialization
+	void Start ()
+    {
+        CheckIsList();
+    }
+
+    public void CheckIsList()
+    {
+        if(_IsList)
+        {
+            _LobyPanel.SetActive(false);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CInAppRestorInfo : MonoBehaviour
+{
+
+    public void InAppBtnEnableFalse()
+    {
+        gameObject.SetActive(false);
+    }
+}
