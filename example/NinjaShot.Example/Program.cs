@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine.Host;
+
+namespace NinjaShot.Example
+{
+    /// <summary>dotnet run --project example/NinjaShot.Example -- [--prefs KEY=VALUE,...] [--scene NAME] COMMANDS...</summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string prefs = null, scene = "_loby";
+            var words = new List<string>();
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--prefs") prefs = args[++i];
+                else if (args[i] == "--scene") scene = args[++i];
+                else words.Add(args[i]);
+            }
+            Engine.LogSink = Console.WriteLine;
+            Game.Start(prefs, scene);
+            Game.Run(words, Console.Out);
+            if (Engine.QuitRequested) Console.WriteLine("== The game quit.");
+            Game.Print(Console.Out);
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,60 @@
+// Stand-in for Google Mobile Ads (GoogleMobileAds.Api.RewardBasedVideoAd and Reward), shaped
+// like the real API of that era: no network, no video. LoadAd makes it loaded; Show, after a
+// load, counts the show and raises OnAdRewarded with Reward (Type "Gold", Amount 100), then
+// needs a new LoadAd.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class Reward : EventArgs
+    {
+        public string Type;
+        public double Amount;
+    }
+
+    public class RewardBasedVideoAd
+    {
+        private static RewardBasedVideoAd instance = new RewardBasedVideoAd();
+
+        public static RewardBasedVideoAd Instance
+        {
+            get { return instance; }
+        }
+
+        // Number of rewarded ads shown since start (or since Reset).
+        public static int ShowCount;
+
+        // For tests: a fresh instance (no handlers, not loaded) and ShowCount 0.
+        public static void Reset()
+        {
+            instance = new RewardBasedVideoAd();
+            ShowCount = 0;
+        }
+
+        public event EventHandler<Reward> OnAdRewarded;
+
+        public string UnitId;
+        private bool loaded;
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            UnitId = adUnitId;
+            loaded = true;
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        public void Show()
+        {
+            if (!loaded) return;
+            loaded = false;
+            ShowCount++;
+            EventHandler<Reward> handler = OnAdRewarded;
+            if (handler != null)
+                handler(this, new Reward { Type = "Gold", Amount = 100 });
+        }
+    }
+}
