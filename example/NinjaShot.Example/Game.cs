@@ -126,6 +126,7 @@ namespace NinjaShot.Example
             if (open > 0) w.WriteLine("== Stages open: " + open + " (list at " + ((RectTransform)GameObject.Find("Contents").transform).anchoredPosition.y + ")");
             w.WriteLine("== Texts:");
             foreach (string t in Texts()) w.WriteLine("  " + t);
+            if (Social.Reports.Count > 0) w.WriteLine("== Google Play: " + string.Join(", ", Social.Reports));
             w.WriteLine("== PlayerPrefs: " + string.Join(", ", PlayerPrefs.All.Select(p => p.Key + "=" + Convert.ToString(p.Value, CultureInfo.InvariantCulture))));
             if (Engine.Exceptions.Count > 0) w.WriteLine("== Exceptions: " + Engine.Exceptions.Count);
         }
