@@ -28,7 +28,18 @@ namespace NinjaShot.Example
                     else PlayerPrefs.SetString(kv[0], kv[1]);
                 }
             Engine.LoadScene(scene);
-            Engine.Step(0.02f);
+            Frame();
+        }
+
+        /// <summary>One frame; when a scene loaded in it, the frames that start it, as a user only acts on a shown scene.</summary>
+        static void Frame()
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                string scene = Application.loadedLevelName;
+                Engine.Step(0.02f);
+                if (Application.loadedLevelName == scene) return;
+            }
         }
 
         /// <summary>A button or an animation event: SendMessage on that active object.</summary>
@@ -41,7 +52,7 @@ namespace NinjaShot.Example
                 int i;
                 go.SendMessage(method, int.TryParse(arg, out i) ? (object)i : arg);
             }
-            Engine.Step(0.02f);
+            Frame();
         }
 
         /// <summary>Pointer down at (x1,y1), moved to (x2,y2), up, on the active DragPanel, in screen pixels.</summary>
@@ -54,13 +65,13 @@ namespace NinjaShot.Example
             Input.mousePosition = new Vector3(x2, y2, 0);
             Engine.Step(0.02f);
             if (panel.UpTarget != null) panel.UpTarget.SendMessage(panel.UpMethod);
-            Engine.Step(0.02f);
+            Frame();
         }
 
         public static void Key(KeyCode key)
         {
             Input.PressKey(key);
-            Engine.Step(0.02f);
+            Frame();
         }
 
         public static void Wait(float seconds) { Engine.Run(seconds); }
@@ -69,7 +80,7 @@ namespace NinjaShot.Example
         public static void Type(string obj, string text)
         {
             Find(obj).GetComponent<InputField>().text = text;
-            Engine.Step(0.02f);
+            Frame();
         }
 
         static GameObject Find(string name)
