@@ -1,4 +1,4 @@
-// Stand-in for Unity IAP (UnityEngine.Purchasing): only what src/ calls.
+// Stand-in for Unity IAP (UnityEngine.Purchasing): only what src/ calls, and the button the scenes hold.
 // Billing answers unpaid: nothing here completes a purchase. Only a test's own call to
 // the game's OnPurchaseComplete(new Product("id")) does.
 namespace UnityEngine.Purchasing
@@ -33,5 +33,18 @@ namespace UnityEngine.Purchasing
         PaymentDeclined,
         DuplicateTransaction,
         Unknown
+    }
+
+    /// <summary>The codeless IAP button as a scene holds it: a click asks the billing for productId; the billing
+    /// answers unpaid, so the button's failed handler runs and never the complete one.</summary>
+    public class IAPButton : MonoBehaviour
+    {
+        public string productId;
+        public System.Action<Product, PurchaseFailureReason> onPurchaseFailed;
+
+        public void PurchaseProduct()
+        {
+            if (onPurchaseFailed != null) onPurchaseFailed(new Product(productId), PurchaseFailureReason.PaymentDeclined);
+        }
     }
 }
