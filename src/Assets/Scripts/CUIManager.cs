@@ -133,8 +133,8 @@ public class CUIManager : MonoBehaviour {
 		_StageInfoManager.MissionInfoNum = _NextStageLoadInfo.MissionInfoNum;
 		_StageInfoManager.MissionMaxScore = _NextStageLoadInfo.MissionMaxScore;
 
-		if (PlayerPrefs.GetInt ("STAGE") <= 99) {
-			_TotalDataManager.NextInfoAdd (_TotalDataManager._StageData [currentStageNum + 1]);
+		if (PlayerPrefs.GetInt ("STAGE") <= 99 && currentStageNum < 99) {
+			_TotalDataManager.NextInfoAdd (_TotalDataManager._StageData [currentStageNum + 2]);
 		}
 
 	}

@@ -53,7 +53,6 @@ public class CLimitController : MonoBehaviour
             if (WindCount >= ChangeWind)
             {
                 WindCount = 0;
-                _WindController.Count++;
                 _WindController.UpdateWindInfo();
             }
         }

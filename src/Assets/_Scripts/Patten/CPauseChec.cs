@@ -12,7 +12,7 @@ public class CPauseChec : MonoBehaviour
 
     public void CheckIsList()
     {
-        if(_IsList)
+        if(CCheckList._IsList)
         {
             _LobyPanel.SetActive(false);
         }
