@@ -57,6 +57,7 @@ namespace NinjaShot.Example
             loby.ChallengePanel = Ui("ChallengeShopPanel", loby.Canvas, false);
             loby.QuitPanel = Panel("QuitPanel", loby.Canvas);
             Add<CGameEneBtn>(loby.QuitPanel);
+            Add<CPauseChec>(Obj("PauseChec"))._LobyPanel = loby.LobyPanel; // back from a pause, the level list shows
 
             // the level list: one button per stage line, made from the stage prefab
             GameObject stage = Engine.Prefab(Ui("Stage"));
