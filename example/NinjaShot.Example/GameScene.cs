@@ -20,7 +20,9 @@ namespace NinjaShot.Example
             public CUIManager UIManager;
             public GameObject MissionClearPanel, MissionFailPanel;
         }
-        static partial void BuildPattens(GameScene game);
+        static partial void BuildPopUpPattens(GameScene game);
+        static partial void BuildMovingPattens(GameScene game);
+        static partial void BuildAnimalPattens(GameScene game);
 
         static partial void RegisterGame()
         {
@@ -152,7 +154,9 @@ namespace NinjaShot.Example
 
             // the patterns, by TypeNum
             BuildPatten1(game);
-            BuildPattens(game);
+            BuildPopUpPattens(game);
+            BuildMovingPattens(game);
+            BuildAnimalPattens(game);
             patten.Pattens = game.Pattens;
         }
 
