@@ -19,7 +19,8 @@ namespace NinjaShot.Example
             }
             Engine.LogSink = Console.WriteLine;
             Game.Start(prefs, scene);
-            Game.Run(words, Console.Out);
+            try { Game.Run(words, Console.Out); }
+            catch (ArgumentException e) { Console.WriteLine("== Stopped: " + e.Message); }
             if (Engine.QuitRequested) Console.WriteLine("== The game quit.");
             Game.Print(Console.Out);
             return 0;
