@@ -103,7 +103,7 @@ namespace NinjaShot.Tests
             Assert.Equal("1/1", Game.Text("ScoreText"));
             Assert.Equal("+110", Game.Text("MissionClearGoldText"));
             Assert.Equal(2, PlayerPrefs.GetInt("STAGE"));
-            Assert.Equal(120, PlayerPrefs.GetInt("GOLD")); // the code reads ClearReWardNum after the next stage is copied in
+            Assert.Equal(110, PlayerPrefs.GetInt("GOLD"));
             Assert.Contains("LEADERBOARD_ID=0", Social.Reports);
 
             Game.Click("UIManager", "LoadFadeScene");

@@ -148,6 +148,7 @@ public class CScoreController : MonoBehaviour
 
     void CheckBestScore()
     {
+        int temp = _StageLoadInfo.ClearReWardNum;
         _UIManager.UpdateNextStageInfo();
 
         int recentClearindex = PlayerPrefs.GetInt("STAGE", 1);
@@ -169,9 +170,7 @@ public class CScoreController : MonoBehaviour
             PlayerPrefs.SetInt("STAGE", 101);
         }
 
-        int temp = _StageLoadInfo.ClearReWardNum;
-
-        PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + _StageLoadInfo.ClearReWardNum);
+        PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + temp);
     }
 
     //구글 업적
