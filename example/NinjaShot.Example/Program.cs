@@ -18,7 +18,13 @@ namespace NinjaShot.Example
                 else words.Add(args[i]);
             }
             Engine.LogSink = Console.WriteLine;
-            Game.Start(prefs, scene);
+            // a player comes to every scene from the lobby, which leaves what it keeps across scenes
+            Game.Start(prefs);
+            if (scene != "_loby")
+            {
+                Engine.LoadScene(scene);
+                Engine.Step(0.02f);
+            }
             Game.Run(words, Console.Out);
             if (Engine.QuitRequested) Console.WriteLine("== The game quit.");
             Game.Print(Console.Out);
