@@ -14,7 +14,7 @@ namespace NinjaShot.Example
     {
         static readonly string[] _Commands = { "click", "drag", "key", "wait", "type" };
 
-        /// <summary>A fresh player with the given PlayerPrefs ("KEY=VALUE,..."), on the lobby.</summary>
+        /// <summary>A fresh player with the given PlayerPrefs ("KEY=VALUE,..."), on the lobby or, from it, on another scene.</summary>
         public static void Start(string prefs = null, string scene = "_loby")
         {
             Engine.Reset();
@@ -27,6 +27,10 @@ namespace NinjaShot.Example
                     if (int.TryParse(kv[1], out i)) PlayerPrefs.SetInt(kv[0], i);
                     else PlayerPrefs.SetString(kv[0], kv[1]);
                 }
+            // a player comes to every scene from the lobby, which leaves what it keeps across scenes
+            Engine.LoadScene("_loby");
+            Frame();
+            if (scene == "_loby") return;
             Engine.LoadScene(scene);
             Frame();
         }
