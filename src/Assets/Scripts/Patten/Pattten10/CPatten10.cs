@@ -7,6 +7,11 @@ public class CPatten10 : MonoBehaviour
     public Text _Patten10ScoreText;
     public CScoreController _ScoreController;
 
+    void Start()
+    {
+        Patten10ScoreReset();
+    }
+
     public void Patten10ScoreReset()
     {
         Patten10Score = _ScoreController.ClearScore * 0.1f;
