@@ -165,7 +165,7 @@ namespace NinjaShot.Example
             }
         }
 
-        /// <summary>A countdown board (CPatten10 from 3): each hit counts down, the last scores 50; on clear the board
+        /// <summary>A countdown board (CPatten10 from the clear score / 10 = 3): each hit counts down, the last scores 50; on clear the board
         /// fades (CPatten20Effect, sent Patten20Effect by CPatten10Target).</summary>
         static void BuildPatten20(GameScene game)
         {
@@ -175,7 +175,6 @@ namespace NinjaShot.Example
             GameObject canvas = Ui("Patten20Canvas", t);
             CPatten10 countdown = Add<CPatten10>(patten);
             countdown._ScoreController = game.ScoreController;
-            countdown.Patten10Score = 3;
             countdown._Patten10ScoreText = Text("Patten20CountText", canvas.transform, "3");
 
             GameObject go = Spot(t, "Target", 0, 2.5f);
