@@ -143,11 +143,11 @@ namespace UnityEngine
         }
         public T GetComponentInChildren<T>() where T : class
         {
-            T own = ActiveChain ? GetComponent<T>() : null;
+            T own = GetComponent<T>(); // the object itself is searched even when inactive, as Unity does
             if (own != null) return own;
             foreach (Transform child in transform._Children)
             {
-                if (!child.gameObject._ActiveSelf) continue;
+                if (!child.gameObject.activeInHierarchy) continue;
                 T found = child.gameObject.GetComponentInChildren<T>();
                 if (found != null) return found;
             }

@@ -29,6 +29,7 @@ public class CPatten8Effect : MonoBehaviour
             }
             
         }
-        _Patten8.Patten8AddTargetScore(_Patten8.Count);
+        if (_Patten8.Count <= _Patten8.Patten8index)
+            _Patten8.Patten8AddTargetScore(_Patten8.Count);
     }
 }
