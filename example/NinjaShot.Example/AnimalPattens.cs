@@ -31,10 +31,6 @@ namespace NinjaShot.Example
             BuildPatten104(game);
         }
 
-        static GameObject Patten(GameScene game, int typeNum)
-        {
-            return game.Pattens[typeNum - 1] = Obj("Patten" + typeNum, game.World, false);
-        }
 
         /// <summary>A round target's sprite and trigger, with the animator its "ImPact" plays on.</summary>
         static GameObject Spot(Transform parent, string name, float x, float y, bool active = true)
@@ -73,7 +69,7 @@ namespace NinjaShot.Example
         /// <summary>An animal that walks in ("input") with one target; it fades on clear.</summary>
         static void BuildPatten11(GameScene game)
         {
-            GameObject patten = Patten(game, 11);
+            GameObject patten = game.Patten(11);
             SpriteRenderer head = Sprite("Head", patten.transform, -1, 3.2f);
             CBodyTarget body = BodyPart(patten.transform, "Body", 0, 4, 6);
             CTarget target = Mark(patten.transform, "Target", 0, 2.5f, 10);
@@ -88,7 +84,7 @@ namespace NinjaShot.Example
         /// <summary>A four-legged animal, its target on the left.</summary>
         static void BuildPatten12(GameScene game)
         {
-            GameObject patten = Patten(game, 12);
+            GameObject patten = game.Patten(12);
             Transform t = patten.transform;
             CBodyTarget body = BodyPart(t, "Body", 0, 4, 6);
             CTarget target = Mark(t, "Target", -2, 2.5f, 10);
@@ -107,7 +103,7 @@ namespace NinjaShot.Example
         /// <summary>Three targets; each fades when hit (the mission counts by tens).</summary>
         static void BuildPatten15(GameScene game)
         {
-            GameObject patten = Patten(game, 15);
+            GameObject patten = game.Patten(15);
             BodyPart(patten.transform, "BackGround", 0, 4, 6);
             for (int i = 0; i < 3; i++)
                 Add<CPatten15Effect>(Mark(patten.transform, "Target" + (i + 1), -2 + 2 * i, 2.5f, 10).gameObject);
@@ -116,7 +112,7 @@ namespace NinjaShot.Example
         /// <summary>An animal with three targets before it; on clear it fades and the targets vanish.</summary>
         static void BuildPatten17(GameScene game)
         {
-            GameObject patten = Patten(game, 17);
+            GameObject patten = game.Patten(17);
             Transform t = patten.transform;
             SpriteRenderer background = Sprite("BackGround", t, 0, 4), head = Sprite("Head", t, -2.5f, 4.5f), tail = Sprite("Tail", t, 2.5f, 4.5f);
             SpriteRenderer body = SpriteOf(BodyPart(t, "Body", 0, 4, 6));
@@ -138,7 +134,7 @@ namespace NinjaShot.Example
         /// focused number scores. Their entry clip lifts them over the bush (SpriteRendererOver).</summary>
         static void BuildPatten18(GameScene game)
         {
-            GameObject patten = Patten(game, 18);
+            GameObject patten = game.Patten(18);
             CPatten8 order = Add<CPatten8>(patten);
             float[] xs = { -2, 0, 2, 1.1f }, ys = { 2.5f, 2.5f, 2.5f, 4.4f };
             order._Patten8s = new GameObject[xs.Length];
@@ -147,8 +143,7 @@ namespace NinjaShot.Example
             {
                 CTarget target = Mark(patten.transform, "Target" + (i + 1), xs[i], ys[i], 0, false);
                 GameObject go = order._Patten8s[i] = target.gameObject;
-                Clip(target._TargetAni, "Patten18In", 0.5f, 0.5f, "SpriteRendererOver");
-                Add<AnimatorEntry>(go).State = "Patten18In";
+                Clip(target._TargetAni, "Patten18In", 0.5f, 0.5f, "SpriteRendererOver").defaultState = "Patten18In";
                 CPatten8ShowCount count = Add<CPatten8ShowCount>(go);
                 count._Target = target;
                 count._CountText = count._Patten8Text = Text("CountText", go.transform);
@@ -169,7 +164,7 @@ namespace NinjaShot.Example
         /// fades (CPatten20Effect, sent Patten20Effect by CPatten10Target).</summary>
         static void BuildPatten20(GameScene game)
         {
-            GameObject patten = Patten(game, 20);
+            GameObject patten = game.Patten(20);
             Transform t = patten.transform;
             CBodyTarget background = BodyPart(t, "BackGround", 0, 4, 6);
             GameObject canvas = Ui("Patten20Canvas", t);
@@ -194,11 +189,11 @@ namespace NinjaShot.Example
         /// throw while the target is hidden glances off toward TargetEndPos and counts nothing.</summary>
         static void BuildPatten30(GameScene game)
         {
-            GameObject patten = Patten(game, 30);
+            GameObject patten = game.Patten(30);
             Transform t = patten.transform;
             CPatten30 rhino = Add<CPatten30>(patten);
             rhino._CobbulsoAni = Clip(Add<Animator>(patten), "Cobbulso_Type1", 1.5f, 1.5f, "Patten30_TargetStart");
-            Add<AnimatorEntry>(patten).State = "Cobbulso_Type1";
+            rhino._CobbulsoAni.defaultState = "Cobbulso_Type1";
             GameObject go = Spot(t, "Target", 0, 2.5f);
             CPatten30Target target = rhino._Patten30Target = Add<CPatten30Target>(go);
             target.TargetScore = 10;
@@ -221,7 +216,7 @@ namespace NinjaShot.Example
         /// (Brachiosaurus_Type2_1 ends in Patten101_ShowTarget, Type2_2 in Patten101_ShowTarget2).</summary>
         static void BuildPatten101(GameScene game)
         {
-            GameObject patten = Patten(game, 101);
+            GameObject patten = game.Patten(101);
             Transform t = patten.transform;
             CPatten101 brachio = Add<CPatten101>(patten);
             brachio._BarachiosaurusAni = Add<Animator>(patten);
@@ -241,7 +236,7 @@ namespace NinjaShot.Example
         /// scores for 3 s, then its clip puts the head target back (ReSetTarget).</summary>
         static void BuildPatten102(GameScene game)
         {
-            GameObject patten = Patten(game, 102);
+            GameObject patten = game.Patten(102);
             Transform t = patten.transform;
             SpriteRenderer head = Sprite("Head", t, -2, 4.5f);
             Sprite origin = head.sprite, open = Art("HeadOpen");
@@ -258,8 +253,7 @@ namespace NinjaShot.Example
                 effect._Patten102_2 = mouth;
                 effect._Warring = warning;
             }
-            Clip(Add<Animator>(mouth), "Patten102_2", 3, 3f, "ReSetTarget");
-            Add<AnimatorEntry>(mouth).State = "Patten102_2";
+            Clip(Add<Animator>(mouth), "Patten102_2", 3, 3f, "ReSetTarget").defaultState = "Patten102_2";
             CTarget second = Mark(mouth.transform, "Patten102_2Target", 0, 2.5f, 10);
             CPatten102Effect score = Add<CPatten102Effect>(second.gameObject);
             score._HeadSpriteRender = head;
@@ -275,7 +269,7 @@ namespace NinjaShot.Example
         /// stage. CPatten103Make shows one of two dinosaurs (facing left or right).</summary>
         static void BuildPatten103(GameScene game)
         {
-            GameObject patten = Patten(game, 103);
+            GameObject patten = game.Patten(103);
             CPatten103Make make = Add<CPatten103Make>(patten);
             GameObject attack = Panel("AttackPanel", game.Canvas);
             make._Patten103s = new GameObject[2];
@@ -320,7 +314,7 @@ namespace NinjaShot.Example
         /// middle deer's.</summary>
         static void BuildPatten104(GameScene game)
         {
-            GameObject patten = Patten(game, 104);
+            GameObject patten = game.Patten(104);
             Transform t = patten.transform;
             CPatten103MakeTarget targets = Add<CPatten103MakeTarget>(patten);
             GameObject waring1 = Sprite("Waring1", t, -2, 5.5f, false).gameObject, waring2 = Sprite("Waring2", t, 2, 5.5f, false).gameObject;
@@ -363,10 +357,4 @@ namespace NinjaShot.Example
         }
     }
 
-    /// <summary>Host side of an Animator Controller's entry: its default state plays when the object becomes active.</summary>
-    public class AnimatorEntry : MonoBehaviour
-    {
-        public string State;
-        void OnEnable() { GetComponent<Animator>().Play(State); }
-    }
 }

@@ -19,6 +19,12 @@ namespace NinjaShot.Example
             public CWindController WindController;
             public CUIManager UIManager;
             public GameObject MissionClearPanel, MissionFailPanel;
+
+            /// <summary>The (inactive) pattern object of a TypeNum, named as the code looks it up.</summary>
+            public GameObject Patten(int typeNum)
+            {
+                return Pattens[typeNum - 1] = Obj("Patten" + typeNum, World, false);
+            }
         }
         static partial void BuildPopUpPattens(GameScene game);
         static partial void BuildMovingPattens(GameScene game);

@@ -18,10 +18,6 @@ namespace NinjaShot.Example
             BuildPatten40(game);
         }
 
-        static GameObject Patten(GameScene game, int typeNum)
-        {
-            return game.Pattens[typeNum - 1] = Obj("Patten" + typeNum, game.World, false);
-        }
 
         /// <summary>A trigger circle the dagger hits, with the animator its "ImPact" clip plays on.</summary>
         static Animator Hit(GameObject go, float radius = 0.6f)
@@ -60,7 +56,7 @@ namespace NinjaShot.Example
         /// <summary>TypeNum 2: a deer runs between two walls, turning at each (Cpatten2Movement); its target stops it on clear.</summary>
         static void BuildPatten2(GameScene game)
         {
-            GameObject patten = Patten(game, 2);
+            GameObject patten = game.Patten(2);
             Wall("LeftWall", patten.transform, -3.4f);
             Wall("RightWall", patten.transform, 3.4f);
             SpriteRenderer body = Sprite("Patten2Deer", patten.transform, 0, 2.5f);
@@ -87,7 +83,7 @@ namespace NinjaShot.Example
         /// <summary>TypeNums 4 and 14: CPatten4Generator sends a mover from the right every 2 s; a wall on the left takes it.</summary>
         static void BuildPatten4(GameScene game, int typeNum, GameObject mover)
         {
-            GameObject patten = Patten(game, typeNum);
+            GameObject patten = game.Patten(typeNum);
             CPatten4Generator generator = Add<CPatten4Generator>(patten);
             generator._Patten4MoveTarget = mover;
             generator._GenPos = Obj("GenPos", patten.transform, 4.5f, 2.5f).transform;
@@ -122,7 +118,7 @@ namespace NinjaShot.Example
         /// puts the walls back, and the first dagger comes (CPlayManager leaves it to the pattern); the deer fades on clear.</summary>
         static void BuildPatten22(GameScene game)
         {
-            GameObject patten = Patten(game, 22);
+            GameObject patten = game.Patten(22);
             CPatten22 run = Add<CPatten22>(patten);
             run._PlayManager = game.PlayManager;
             run._LeftWall = Wall("LeftWall", patten.transform, -3.4f);
@@ -152,11 +148,10 @@ namespace NinjaShot.Example
         /// on it shows it red again (its "ImPact" clip).</summary>
         static void BuildPatten9(GameScene game)
         {
-            GameObject patten = Patten(game, 9);
+            GameObject patten = game.Patten(9);
             CPatten9 shuffle = Add<CPatten9>(patten);
             shuffle.Patten9MidDelayTime = 1f;
-            Add<DefaultState>(patten).State = "Patten9";
-            Clip(Add<Animator>(patten), "Patten9", 1f, 1f, "CalCulatedRandomIndex");
+            Clip(Add<Animator>(patten), "Patten9", 1f, 1f, "CalCulatedRandomIndex").defaultState = "Patten9";
             // the scene's value: GameStart makes the first dagger only while the play manager waits for it
             game.PlayManager._IsStart = true;
 
@@ -203,7 +198,7 @@ namespace NinjaShot.Example
         /// <summary>TypeNum 10: one target on a board; each hit counts down and scores 1, the last scores 50.</summary>
         static CPatten10 BuildPatten10(GameScene game)
         {
-            GameObject patten = Patten(game, 10);
+            GameObject patten = game.Patten(10);
             CPatten10 count = Countdown(game, patten.transform, "Patten10");
             Animator board = Add<Animator>(Sprite("Patten10Board", patten.transform, 0, 2.5f).gameObject);
             CountdownTarget(Sprite("Patten10Target", patten.transform, 0, 2.5f).gameObject, count, board);
@@ -214,7 +209,7 @@ namespace NinjaShot.Example
         /// CPatten40_2 comes in with a countdown target (CPatten10Target) whose last hit scores 50 and fades it.</summary>
         static void BuildPatten40(GameScene game)
         {
-            GameObject patten = Patten(game, 40);
+            GameObject patten = game.Patten(40);
             GameObject first = Obj("Patten40_1", patten.transform);
             GameObject second = Obj("Patten40_2", patten.transform, false);
             GameObject effect = Prefab("Patten40_1Effect");
@@ -243,10 +238,4 @@ namespace NinjaShot.Example
         }
     }
 
-    /// <summary>Host side of an animator controller's default state: Unity plays it each time the object is shown.</summary>
-    public class DefaultState : MonoBehaviour
-    {
-        public string State;
-        void OnEnable() { GetComponent<Animator>().Play(State); }
-    }
 }

@@ -130,6 +130,9 @@ namespace UnityEngine
         Dictionary<string, State> _States = new Dictionary<string, State>();
         static readonly List<Animator> _Playing = new List<Animator>();
         public AnimatorUpdateMode updateMode;
+        /// <summary>Host: the controller's default state, played when the object becomes active, as Unity does.</summary>
+        public string defaultState;
+        internal bool _Entered;
         string _State;
         float _StartedAt;
         int _NextEvent;

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine.Host
@@ -154,6 +155,12 @@ namespace UnityEngine.Host
                 }
                 if (mb.enabled && !mb._OnEnabled && go.activeInHierarchy) Enable(mb);
             }
+            foreach (Animator a in go._Components.OfType<Animator>().ToArray())
+                if (a.defaultState != null && !a._Entered && go.activeInHierarchy)
+                {
+                    a._Entered = true;
+                    a.Play(a.defaultState);
+                }
             foreach (Transform child in go.transform._Children.ToArray()) Activate(child.gameObject);
         }
         internal static void Deactivate(GameObject go)
@@ -162,6 +169,7 @@ namespace UnityEngine.Host
             {
                 var mb = c as MonoBehaviour;
                 if (mb != null && mb._OnEnabled) Disable(mb, true);
+                if (c is Animator) ((Animator)c)._Entered = false;
             }
             foreach (Transform child in go.transform._Children.ToArray()) Deactivate(child.gameObject);
         }

@@ -89,14 +89,6 @@ namespace UnityEngine
                 return !_Destroyed;
             }
         }
-        internal bool ActiveChain
-        {
-            get
-            {
-                for (Transform t = transform; t != null; t = t.parent) if (!t.gameObject._ActiveSelf) return false;
-                return true;
-            }
-        }
         internal bool InScene { get { return !_Destroyed && !transform.root.gameObject._IsPrefab; } }
 
         public void SetActive(bool value)
@@ -143,11 +135,11 @@ namespace UnityEngine
         }
         public T GetComponentInChildren<T>() where T : class
         {
-            T own = ActiveChain ? GetComponent<T>() : null;
+            T own = GetComponent<T>(); // the object itself is searched even when inactive, as Unity does
             if (own != null) return own;
             foreach (Transform child in transform._Children)
             {
-                if (!child.gameObject._ActiveSelf) continue;
+                if (!child.gameObject.activeInHierarchy) continue;
                 T found = child.gameObject.GetComponentInChildren<T>();
                 if (found != null) return found;
             }
