@@ -24,7 +24,7 @@ namespace GoogleMobileAds.Api
         // Number of rewarded ads shown since start (or since Reset).
         public static int ShowCount;
 
-        // For tests: a fresh instance (no handlers, not loaded) and ShowCount 0.
+        // For Engine.Reset (a fresh player): a fresh instance (no handlers, not loaded) and ShowCount 0.
         public static void Reset()
         {
             instance = new RewardBasedVideoAd();

@@ -41,6 +41,9 @@ namespace UnityEngine.Host
             Physics2D.Clear();
             AudioSource.Played.Clear();
             Social.Reset();
+            GoogleAnalyticsV4.Events.Clear();
+            GoogleMobileAds.Api.InterstitialAd.ShowCount = 0;
+            GoogleMobileAds.Api.RewardBasedVideoAd.Reset();
             WWW.Pending.Clear();
         }
 
