@@ -3,22 +3,13 @@ using UnityEngine;
 using UnityEngine.Host;
 using UnityEngine.UI;
 using Xunit;
+using static NinjaShot.Tests.Story;
 
 namespace NinjaShot.Tests
 {
     // the animals and dinosaurs of stages 71..81 (TypeNum 11, 12, 15, 17, 18, 20, 30, 101..104)
     public class AnimalPatternTests
     {
-        static void Play(int stage)
-        {
-            CCheckList._IsList = CCheckList._IsChallenge = CCheckList._IsEnd = CCheckList._IsChallengePopUp = false;
-            Random.InitState(1);
-            Game.Start("STAGE=" + stage);
-            Game.Click("Stage" + stage, "ClickToStageBtn");
-            Game.Wait(1);
-            Game.Click("StageStart", "ShowWindInfo");
-            Game.Wait(3);
-        }
         // U: straight up (x 0), L/R: about 30° (x -2/2), F: 15° (x 1); wN: wait N seconds
         static void Throws(string throws)
         {
@@ -30,7 +21,6 @@ namespace NinjaShot.Tests
             }
         }
         static GameObject Find(string name) { return GameObject.Find(name); }
-        static CScoreController Score { get { return Find("GameManager").GetComponent<CScoreController>(); } }
         static float Alpha(string name) { return Find(name).GetComponent<SpriteRenderer>().color.a; }
 
         [Theory]

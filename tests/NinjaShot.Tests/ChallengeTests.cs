@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using NinjaShot.Example;
 using UnityEngine;
 using UnityEngine.Host;
@@ -11,27 +9,11 @@ namespace NinjaShot.Tests
     /// <summary>The challenge mode through the example's _Challenge scene, the game-server stand-in on a free port.</summary>
     public class ChallengeTests : IDisposable
     {
-        readonly HttpListener _Server;
-        readonly string _OldServer = Environment.GetEnvironmentVariable("NINJASHOT_SERVER");
+        readonly ServerStandIn _Server = new ServerStandIn();
 
-        public ChallengeTests()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _Server = GameServer.Start(port);
-            Environment.SetEnvironmentVariable("NINJASHOT_SERVER", "http://127.0.0.1:" + port);
-            CAdmobCountCheck.AdsClickCount = 0;
-            CNetWorkManager._IsGoogleLogin = false;
-            CCheckList._IsChallenge = false;
-        }
+        public ChallengeTests() { Story.FreshStatics(); }
 
-        public void Dispose()
-        {
-            _Server.Close();
-            Environment.SetEnvironmentVariable("NINJASHOT_SERVER", _OldServer);
-        }
+        public void Dispose() { _Server.Dispose(); }
 
         static CC_DataManager Data { get { return GameObject.Find("ChallengeManager").GetComponent<CC_DataManager>(); } }
         static CC_ScoreController Score { get { return GameObject.Find("ChallengeManager").GetComponent<CC_ScoreController>(); } }

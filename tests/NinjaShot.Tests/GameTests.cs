@@ -4,28 +4,12 @@ using NinjaShot.Example;
 using UnityEngine;
 using UnityEngine.Host;
 using Xunit;
+using static NinjaShot.Tests.Story;
 
 namespace NinjaShot.Tests
 {
     public class GameTests
     {
-        // a fresh player with the stage open, on the stage chosen in the lobby
-        static void Play(int stage, string prefs = "")
-        {
-            CCheckList._IsList = CCheckList._IsChallenge = CCheckList._IsEnd = CCheckList._IsChallengePopUp = false;
-            CAdmobCountCheck.AdsClearCount = CAdmobCountCheck.AdsClickCount = 0;
-            CAdmobCountCheck._IsRemove = CNetWorkManager._IsGoogleLogin = false;
-            InterstitialAd.ShowCount = 0;
-            Random.InitState(1);
-            Game.Start("STAGE=" + stage + prefs);
-            Game.Click("Stage" + stage, "ClickToStageBtn");
-            Game.Wait(1);
-        }
-        static void Round()
-        {
-            Game.Click("StageStart", "ShowWindInfo");
-            Game.Wait(3);
-        }
         // a drag from the dagger's spawn point (360,190 on screen)
         static void Throw(float dx = 0, float dy = 310)
         {
@@ -33,13 +17,11 @@ namespace NinjaShot.Tests
             Game.Wait(2);
         }
         static T Get<T>(string obj) where T : class { return GameObject.Find(obj).GetComponent<T>(); }
-        static bool Active(string obj) { return GameObject.Find(obj) != null; }
-        static int Daggers() { return GameObject.FindGameObjectsWithTag("Player").Length; }
 
         [Fact]
         public void SelectingAStageLoadsItAndTheNextStage()
         {
-            Play(3);
+            Select(3);
 
             Assert.Equal("_game", Application.loadedLevelName);
             Assert.Equal(3, Get<CStageLoadInfoManager>("StageLoadInfoManager").StageNum);
@@ -50,7 +32,7 @@ namespace NinjaShot.Tests
         [Fact]
         public void TheWindClipStartsTheRoundWithADagger()
         {
-            Play(1);
+            Select(1);
             Assert.True(Active("Patten1"));
             Assert.Equal("LEVEL 1", Game.Text("MissionTitleText"));
             Assert.Equal("SCORE 30", Game.Text("MissionClearScoreText"));
@@ -74,10 +56,9 @@ namespace NinjaShot.Tests
         public void ADragUpHitsTheTargetAndTheNextDaggerComes()
         {
             Play(1);
-            Round();
             Throw();
 
-            Assert.Equal(10, Get<CScoreController>("GameManager").CurrentScore);
+            Assert.Equal(10, Score.CurrentScore);
             Assert.Equal("0/1", Game.Text("ScoreText"));
             Assert.Equal("X3", Game.Text("LimitText"));
             Assert.Contains("Throw", AudioSource.Played);
@@ -95,7 +76,6 @@ namespace NinjaShot.Tests
         {
             Play(1);
             CNetWorkManager._IsGoogleLogin = true;
-            Round();
             Throw(); Throw(); Throw();
 
             Assert.True(Active("MissionClearPanel"));
@@ -118,7 +98,6 @@ namespace NinjaShot.Tests
         public void FourSideHitsFailTheStage()
         {
             Play(1);
-            Round();
             Throw(200); Throw(-200); Throw(200); Throw(-200);
             Game.Wait(1);
 
@@ -139,7 +118,7 @@ namespace NinjaShot.Tests
         [Fact]
         public void PauseStopsTimeAndGoesBackToTheLevelList()
         {
-            Play(1);
+            Select(1);
             Game.Key(KeyCode.Escape);
             Assert.Equal(0f, Time.timeScale);
             Assert.True(Active("PausePanel"));
@@ -164,7 +143,7 @@ namespace NinjaShot.Tests
         [InlineData("ChallengePopUpPanel", "ChallengePopUp", "_loby")]
         public void FromThePausePanel(string obj, string button, string scene)
         {
-            Play(1);
+            Select(1);
             Game.Key(KeyCode.Escape);
             Game.Click(obj, button);
             Game.Wait(0.1f);
@@ -185,7 +164,6 @@ namespace NinjaShot.Tests
         public void TheThrowAngleSnapsTo15DegreeSteps(float dx, float dy, int? step)
         {
             Play(1);
-            Round();
             Game.Drag(360, 190, 360 + dx, 190 + dy);
 
             Vector2 v = GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>().velocity;
@@ -198,7 +176,7 @@ namespace NinjaShot.Tests
         [Fact]
         public void TheWindChangesEveryChangeWindThrows()
         {
-            Play(3);
+            Select(3);
             CLimitController limit = Get<CLimitController>("GameManager");
             limit.LimitNum = 10;
             Engine.Logs.Clear();
@@ -215,9 +193,9 @@ namespace NinjaShot.Tests
         [InlineData(4, "1/1 2/1 3/1")]
         public void TheMissionScore(int typeNum, string texts)
         {
-            Play(1);
+            Select(1);
             Get<CStageLoadInfoManager>("StageLoadInfoManager").TypeNum = typeNum;
-            CScoreController score = Get<CScoreController>("GameManager");
+            CScoreController score = Score;
             var shown = new string[3];
             for (int i = 0; i < 3; i++)
             {
@@ -232,8 +210,8 @@ namespace NinjaShot.Tests
         [InlineData(20, "MissionFailPanel", "MissionClearPanel")]
         public void TheLastThrowClearsOrFails(int currentScore, string shown, string hidden)
         {
-            Play(1);
-            Get<CScoreController>("GameManager").CurrentScore = currentScore;
+            Select(1);
+            Score.CurrentScore = currentScore;
             CLimitController limit = Get<CLimitController>("GameManager");
             limit.LimitNum = 1;
             limit.UpdateLimitNum();
@@ -252,7 +230,7 @@ namespace NinjaShot.Tests
         [InlineData(99, 100, 100)]
         public void AfterAClearTheNextStageBecomesCurrent(int stage, int current, int next)
         {
-            Play(stage);
+            Select(stage);
             Game.Click("UIManager", "UpdateNextStageInfo");
 
             Assert.Equal(current, Get<CStageLoadInfoManager>("StageLoadInfoManager").StageNum);
@@ -265,7 +243,7 @@ namespace NinjaShot.Tests
         [InlineData(",ADREMOVE=YES", 0)]
         public void EveryFourthGoFromStage5ShowsAnAd(string prefs, int shown)
         {
-            Play(5, prefs);
+            Select(5, prefs);
             for (int i = 0; i < 4; i++)
             {
                 Game.Click("UIManager", "LoadFadeScene");

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using GoogleMobileAds.Api;
 using NinjaShot.Example;
 using UnityEngine;
@@ -14,26 +12,13 @@ namespace NinjaShot.Tests
     /// <summary>The lobby's buttons that check the server first, with the server stand-in on a free loopback port.</summary>
     public class LobyNetworkTests : IDisposable
     {
-        readonly string _Server = Environment.GetEnvironmentVariable("NINJASHOT_SERVER");
-        HttpListener _Listener;
+        readonly ServerStandIn _Server = new ServerStandIn();
 
-        public LobyNetworkTests()
-        {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            Environment.SetEnvironmentVariable("NINJASHOT_SERVER", "http://127.0.0.1:" + port);
-            _Listener = GameServer.Start(port);
-            CNetWorkManager._IsGoogleLogin = false;
-            RewardBasedVideoAd.Reset();
-            GoogleAnalyticsV4.Events.Clear();
-        }
+        public LobyNetworkTests() { CNetWorkManager._IsGoogleLogin = false; }
 
         public void Dispose()
         {
-            if (_Listener.IsListening) _Listener.Close();
-            Environment.SetEnvironmentVariable("NINJASHOT_SERVER", _Server);
+            _Server.Dispose();
             CNetWorkManager._IsGoogleLogin = false;
         }
 
@@ -163,7 +148,7 @@ namespace NinjaShot.Tests
         [InlineData("ReWardGoldManager", "ReWardGoldBtnNetWorkConnectCheck")]
         public void ServerDownShowsTheNetworkError(string obj, string method)
         {
-            _Listener.Close();
+            _Server.Stop();
             EnterChallenge("STAGE=40,ID=Ninja,GOLD=500");
             Game.Click(obj, method);
             Game.Wait(2.5f);

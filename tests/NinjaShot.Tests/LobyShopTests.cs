@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using GoogleMobileAds.Api;
 using NinjaShot.Example;
 using UnityEngine;
@@ -14,40 +12,15 @@ namespace NinjaShot.Tests
 {
     public class LobyShopTests : IDisposable
     {
-        static readonly string[] _Settings = { "NINJASHOT_LANGUAGE", "NINJASHOT_SERVER", "NINJASHOT_DEVICE" };
+        static readonly string[] _Settings = { "NINJASHOT_LANGUAGE", "NINJASHOT_DEVICE" };
         readonly string[] _Saved = _Settings.Select(Environment.GetEnvironmentVariable).ToArray();
-        HttpListener _Server;
 
-        public LobyShopTests()
-        {
-            CCheckList._IsSoundoff = false;
-            CAdmobCountCheck._IsRemove = false;
-            InterstitialAd.ShowCount = 0;
-            GoogleAnalyticsV4.Events.Clear();
-        }
+        public LobyShopTests() { Story.FreshStatics(); }
 
         public void Dispose()
         {
             for (int i = 0; i < _Settings.Length; i++) Environment.SetEnvironmentVariable(_Settings[i], _Saved[i]);
-            if (_Server != null) _Server.Close();
-            CCheckList._IsSoundoff = false;
-            CAdmobCountCheck._IsRemove = false;
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        void Server(bool up)
-        {
-            int port = FreePort();
-            if (up) _Server = GameServer.Start(port);
-            Environment.SetEnvironmentVariable("NINJASHOT_SERVER", "http://127.0.0.1:" + port);
+            Story.FreshStatics();
         }
 
         static void OpenShop(string prefs)
@@ -135,7 +108,7 @@ namespace NinjaShot.Tests
         [InlineData("adremove", 100, "YES", "(AD)구매|040_레벨 클리어")]
         public void APaidPurchaseGivesItsProduct(string id, int gold, string adRemove, string analytics)
         {
-            Server(true);
+            using var server = new ServerStandIn();
             OpenShop("GOLD=100");
             GameObject.Find("InAppPurchaser").GetComponent<CInAppPurchaser>().OnPurchaseComplete(new Product(id));
             Game.Wait(0.1f);
@@ -153,12 +126,12 @@ namespace NinjaShot.Tests
         [InlineData("buyer", false, "RestoreFailPanel", "")]
         public void RestoreGivesBackTheAdRemovalOnlyToTheDeviceThatBoughtIt(string device, bool serverUp, string panel, string adRemove)
         {
-            Server(true);
+            using var server = new ServerStandIn();
             Environment.SetEnvironmentVariable("NINJASHOT_DEVICE", "buyer");
             OpenShop("GOLD=0");
             GameObject.Find("InAppPurchaser").GetComponent<CInAppPurchaser>().OnPurchaseComplete(new Product("ninjatraning_adremove"));
             Game.Wait(0.1f);
-            if (!serverUp) Server(false);
+            if (!serverUp) server.Stop();
             Environment.SetEnvironmentVariable("NINJASHOT_DEVICE", device);
 
             OpenShop("GOLD=0"); // a fresh install

@@ -3,23 +3,13 @@ using NinjaShot.Example;
 using UnityEngine;
 using UnityEngine.Host;
 using Xunit;
+using static NinjaShot.Tests.Story;
 
 namespace NinjaShot.Tests
 {
     // stages 41..47: TypeNums 2, 4, 14, 22 (moving), 9 (shuffle), 10 and 40 (countdown), no wind
     public class MovingPatternTests
     {
-        static void Play(int stage, int seed = 1)
-        {
-            CCheckList._IsList = CCheckList._IsChallenge = CCheckList._IsEnd = CCheckList._IsChallengePopUp = false;
-            CAdmobCountCheck.AdsClearCount = CAdmobCountCheck.AdsClickCount = 0;
-            UnityEngine.Random.InitState(seed);
-            Game.Start("STAGE=" + stage);
-            Game.Click("Stage" + stage, "ClickToStageBtn");
-            Game.Wait(1);
-            Game.Click("StageStart", "ShowWindInfo");
-            Game.Wait(3);
-        }
         // a drag from the dagger (360,190 on screen): straight up reaches y 2.5 at x 0 in about 0.5 s, dx 200 at x ±2
         static void Throw(float dx = 0)
         {
@@ -36,9 +26,6 @@ namespace NinjaShot.Tests
             Until(() => Daggers() > 0 && Mathf.Abs(mover.position.x - speed() * 0.5f) < 0.15f);
             Throw();
         }
-        static int Daggers() { return GameObject.FindGameObjectsWithTag("Player").Length; }
-        static bool Active(string obj) { return GameObject.Find(obj) != null; }
-        static CScoreController Score() { return GameObject.Find("GameManager").GetComponent<CScoreController>(); }
 
         [Theory]
         [InlineData(42, "Patten4Target(Clone)", 1.5f)]  // the hit target goes on to the wall
@@ -51,7 +38,7 @@ namespace NinjaShot.Tests
             Assert.True(mover.transform.position.x < 4.5f);
             ThrowAtMover(mover.transform, () => move._movespeed);
 
-            Assert.Equal(10, Score().CurrentScore);
+            Assert.Equal(10, Score.CurrentScore);
             Assert.Equal("1/3", Game.Text("ScoreText"));
             Assert.Equal(speedAfterHit, move._movespeed);
             Game.Wait(4);
@@ -70,7 +57,7 @@ namespace NinjaShot.Tests
 
             for (int i = 0; i < 3; i++) ThrowAtMover(deer, () => move._Movespeed);
 
-            Assert.Equal(30, Score().CurrentScore);
+            Assert.Equal(30, Score.CurrentScore);
             Assert.Equal(0f, move._Movespeed);
             Assert.False(GameObject.Find("Patten2Target").GetComponent<Animator>().enabled);
             Assert.True(Active("MissionClearPanel"));
@@ -80,10 +67,7 @@ namespace NinjaShot.Tests
         [Fact]
         public void TheNoruRunsInThenTheDaggerComes()
         {
-            UnityEngine.Random.InitState(1);
-            Game.Start("STAGE=44");
-            Game.Click("Stage44", "ClickToStageBtn");
-            Game.Wait(1);
+            Select(44);
             GameObject noru = GameObject.Find("Noru(Clone)");
             Assert.False(Active("LeftWall"));
             Assert.False(noru.GetComponent<Collider2D>().isTrigger);
@@ -97,7 +81,7 @@ namespace NinjaShot.Tests
             Cpatten2Movement move = noru.GetComponent<Cpatten2Movement>();
             for (int i = 0; i < 3; i++) ThrowAtMover(noru.transform, () => move._Movespeed);
 
-            Assert.Equal(30, Score().CurrentScore);
+            Assert.Equal(30, Score.CurrentScore);
             Assert.True(noru == null); // faded out
             Assert.True(Active("MissionClearPanel"));
             Assert.Empty(Engine.Exceptions);
@@ -106,8 +90,8 @@ namespace NinjaShot.Tests
         [Fact]
         public void TheRedTargetShowsTheTargetsSwapAndItScores()
         {
-            Play(45, 2);
-            Assert.Equal(1f, Score()._Patten10.Patten10Score); // CScoreController resets the countdown for TypeNum 9
+            Play(45, seed: 2);
+            Assert.Equal(1f, Score._Patten10.Patten10Score); // CScoreController resets the countdown for TypeNum 9
             GameObject red = GameObject.FindGameObjectWithTag("ClearTarget");
             float from = red.transform.position.x;
             Assert.Equal(0, Daggers());
@@ -117,7 +101,7 @@ namespace NinjaShot.Tests
             Assert.Equal("Patten9Target", red.GetComponent<SpriteRenderer>().sprite.name);
             Throw((float)Math.Round(red.transform.position.x) * 100);
 
-            Assert.Equal(10, Score().CurrentScore);
+            Assert.Equal(10, Score.CurrentScore);
             Assert.Equal("Patten9RedTarget", red.GetComponent<SpriteRenderer>().sprite.name);
             Assert.True(Active("MissionClearPanel"));
             Assert.Empty(Engine.Exceptions);
@@ -132,7 +116,7 @@ namespace NinjaShot.Tests
                 if (cell.tag != "ClearTarget") Throw((float)Math.Round(cell.transform.position.x) * 100);
             Game.Wait(1);
 
-            Assert.Equal(0, Score().CurrentScore);
+            Assert.Equal(0, Score.CurrentScore);
             Assert.Equal("X0", Game.Text("LimitText"));
             Assert.True(Active("MissionFailPanel"));
             Assert.Empty(Engine.Exceptions);
@@ -145,11 +129,11 @@ namespace NinjaShot.Tests
             Assert.Equal("5", Game.Text("Patten10ScoreText"));
             for (int i = 0; i < 4; i++) Throw();
             Assert.Equal("1", Game.Text("Patten10ScoreText"));
-            Assert.Equal(4, Score().CurrentScore);
+            Assert.Equal(4, Score.CurrentScore);
             Assert.Equal("0/1", Game.Text("ScoreText"));
 
             Throw();
-            Assert.Equal(54, Score().CurrentScore);
+            Assert.Equal(54, Score.CurrentScore);
             Assert.Equal("1/1", Game.Text("ScoreText"));
             Assert.True(Active("MissionClearPanel"));
             Assert.Empty(Engine.Exceptions);
@@ -163,10 +147,10 @@ namespace NinjaShot.Tests
             Assert.False(Active("Patten40_1"));
             Assert.Equal("input", GameObject.Find("Patten40_2").GetComponent<Animator>().CurrentState);
             Assert.Equal("5", Game.Text("Patten40_2ScoreText"));
-            Assert.Equal(5, Score().CurrentScore);
+            Assert.Equal(5, Score.CurrentScore);
 
             for (int i = 0; i < 5; i++) Throw();
-            Assert.Equal(59, Score().CurrentScore);
+            Assert.Equal(59, Score.CurrentScore);
             Assert.False(Active("Patten40_2Canvas"));
             Assert.Equal(0f, GameObject.Find("Patten40_2Body").GetComponent<SpriteRenderer>().color.a, 2);
             Assert.True(Active("MissionClearPanel"));

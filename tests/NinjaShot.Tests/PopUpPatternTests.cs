@@ -3,22 +3,12 @@ using NinjaShot.Example;
 using UnityEngine;
 using UnityEngine.Host;
 using Xunit;
+using static NinjaShot.Tests.Story;
 
 namespace NinjaShot.Tests
 {
     public class PopUpPatternTests
     {
-        // the stage chosen in the lobby, its round started (the wind clip made the first dagger)
-        static void Play(int stage)
-        {
-            CCheckList._IsList = CCheckList._IsChallenge = CCheckList._IsEnd = false;
-            Random.InitState(3);
-            Game.Start("STAGE=" + stage);
-            Game.Click("Stage" + stage, "ClickToStageBtn");
-            Game.Wait(1);
-            Game.Click("StageStart", "ShowWindInfo");
-            Game.Wait(3);
-        }
         // a drag from the dagger (360,190 on screen): up flies to x=0, 30° to x≈±2 at y=2.5 with no wind
         static void Throw(string place = "Middle", float wait = 2.5f)
         {
@@ -27,8 +17,6 @@ namespace NinjaShot.Tests
         }
         static GameObject[] Shown() { return Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<CTarget>() != null).ToArray(); }
         static string PlaceOf(string number) { return new[] { "Left", "Middle", "Right" }.First(p => Game.Text(p + "Number") == number); }
-        static CScoreController Score() { return GameObject.Find("GameManager").GetComponent<CScoreController>(); }
-        static bool Active(string obj) { return GameObject.Find(obj) != null; }
 
         // pop-ups 3, 7, 5, 6 (ninjas' clip events), 13, 33, 23, 24 and the animal of 32: each hit scores and one target shows
         [Theory]
@@ -43,7 +31,7 @@ namespace NinjaShot.Tests
         [InlineData(21, "Patten32", "0/1 0/1 1/1")]
         public void AHitHidesThePopUpAndAnotherShowsUntilTheClearScore(int stage, string patten, string scores)
         {
-            Play(stage);
+            Play(stage, seed: 3);
             Assert.True(Active(patten));
             var shown = new string[3];
             var places = new float[3];
@@ -55,7 +43,7 @@ namespace NinjaShot.Tests
                 shown[i] = Game.Text("ScoreText");
             }
             Assert.Equal(scores, string.Join(" ", shown));
-            Assert.Equal(30, Score().CurrentScore);
+            Assert.Equal(30, Score.CurrentScore);
             Assert.True(Active("MissionClearPanel"));
             Assert.Equal(stage + 1, PlayerPrefs.GetInt("STAGE"));
             if (stage != 21) Assert.True(places.Distinct().Count() > 1); // it popped up elsewhere
@@ -70,13 +58,13 @@ namespace NinjaShot.Tests
         [InlineData(17, -3, "Patten33Left")]
         public void TheHitTargetTurnsToTheWindsSide(int stage, int wind, string shows)
         {
-            Play(stage);
+            Play(stage, seed: 3);
             GameObject target = Shown().Single();
             Game.Drag(360, 190, 360, 500);
             GameObject.Find("WindController").GetComponent<CWindController>().WindLevel = wind;
             Game.Wait(0.8f);
 
-            Assert.Equal(10, Score().CurrentScore);
+            Assert.Equal(10, Score.CurrentScore);
             Assert.Equal(shows, stage == 13 ? target.GetComponent<Animator>().CurrentState : target.GetComponent<SpriteRenderer>().sprite.name);
             Assert.Empty(Engine.Exceptions);
         }
@@ -85,7 +73,7 @@ namespace NinjaShot.Tests
         [Fact]
         public void OrderedTargetsScoreOnlyInTurn()
         {
-            Play(14);
+            Play(14, seed: 3);
             CTarget first = GameObject.Find("Patten8" + PlaceOf("1")).GetComponent<CTarget>();
             Assert.Equal(10, first.TargetScore);
             Assert.Equal(0, GameObject.Find("Patten8" + PlaceOf("2")).GetComponent<CTarget>().TargetScore);
@@ -115,7 +103,7 @@ namespace NinjaShot.Tests
         [InlineData(22, "1/2")]
         public void AWrongTargetWarnsAndFailsTheStage(int stage, string score)
         {
-            Play(stage);
+            Play(stage, seed: 3);
             if (stage == 22)
             {
                 GameObject nutria = Shown().First(o => Sprite(o) == "Nutria");
