@@ -91,7 +91,9 @@ namespace NinjaShot.Tests
         public void WhenTheThrowsRunOutTheResultsShowScoreGoldMedalsAndRank()
         {
             Play(1, ",GOLD=100,MEDAL=7");
+            CNetWorkManager._IsGoogleLogin = true;
             End();
+            Assert.Equal(new[] { "LEADERBOARD_ID=0" }, Social.Reports); // signed in: the challenge count reported
             Assert.Contains("ClearReWardPanel", Game.ActivePanels());
             Assert.Contains("ChallengeReSultPanel", Game.ActivePanels());
             Assert.Equal(new[] { "100", "+0", "+0", "1" },
