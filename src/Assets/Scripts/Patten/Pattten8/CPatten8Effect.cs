@@ -29,7 +29,7 @@ public class CPatten8Effect : MonoBehaviour
             }
             
         }
-        if (_Patten8.Count <= _Patten8.Patten8index)
+        if (_Patten8.Patten8index != _Patten8.Count - 1)
             _Patten8.Patten8AddTargetScore(_Patten8.Count);
     }
 }
