@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float deltaTime;
-        public static float unscaledDeltaTime;
         public static float time;
         public static float unscaledTime;
         public static float fixedDeltaTime = 0.02f;
@@ -53,9 +52,7 @@ namespace UnityEngine
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { object v; return _Prefs.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
         public static void SetString(string key, string value) { _Prefs[key] = value; }
-        public static bool HasKey(string key) { return _Prefs.ContainsKey(key); }
         public static void DeleteAll() { _Prefs.Clear(); }
-        public static void Save() { }
     }
 
     public static class Debug
@@ -137,7 +134,6 @@ namespace UnityEngine
         float _StartedAt;
         int _NextEvent;
         public string CurrentState { get { return _State; } }
-        public string LastTrigger { get; private set; }
 
         public void AddState(string state, float length, params object[] events)
         {
@@ -157,7 +153,7 @@ namespace UnityEngine
             _NextEvent = 0;
             if (_States.ContainsKey(state) && !_Playing.Contains(this)) _Playing.Add(this);
         }
-        public void SetTrigger(string name) { LastTrigger = name; }
+        public void SetTrigger(string name) { }
         public void Rebind() { _State = null; _Playing.Remove(this); }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
         {

@@ -75,7 +75,6 @@ namespace UnityEngine.Host
         /// <summary>One frame of dt seconds (unscaled).</summary>
         public static void Step(float dt)
         {
-            Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.unscaledTime += dt;
             Time.time += Time.deltaTime;
@@ -272,16 +271,11 @@ namespace UnityEngine.Host
         {
             _Timers.Add(new KeyValuePair<float, Action>(time <= 0 ? 0 : Time.time + time, new InvokeCall(mb, method).Run));
         }
-        internal static void CancelInvoke(MonoBehaviour mb, string method)
-        {
-            _Timers.RemoveAll(t => t.Value.Target is InvokeCall && ((InvokeCall)t.Value.Target).Matches(mb, method));
-        }
         class InvokeCall
         {
             readonly MonoBehaviour _Owner;
             readonly string _Method;
             public InvokeCall(MonoBehaviour owner, string method) { _Owner = owner; _Method = method; }
-            public bool Matches(MonoBehaviour mb, string method) { return _Owner == (object)mb && (method == null || method == _Method); }
             public void Run()
             {
                 if (_Owner._Destroyed) return;

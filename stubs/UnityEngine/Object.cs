@@ -49,11 +49,6 @@ namespace UnityEngine
             if (!Engine.Building && clone.activeInHierarchy) Engine.Activate(clone);
             return (T)map[original];
         }
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            GameObject src = original as GameObject ?? (original as Component).gameObject;
-            return Instantiate(original, src.transform.position, src.transform.rotation);
-        }
     }
 
     public class GameObject : Object
@@ -63,9 +58,7 @@ namespace UnityEngine
         internal bool _IsPrefab;
         internal bool _DontDestroy;
         public string tag = "Untagged";
-        public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -100,8 +93,6 @@ namespace UnityEngine
             if (!was && activeInHierarchy) Engine.Activate(this);
             else if (was && !activeInHierarchy) Engine.Deactivate(this);
         }
-        public bool CompareTag(string t) { return tag == t; }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
@@ -191,7 +182,6 @@ namespace UnityEngine
             var clone = new GameObject(root ? name + "(Clone)" : name);
             Engine.Building = was;
             clone.tag = tag;
-            clone.layer = layer;
             clone._ActiveSelf = _ActiveSelf;
             clone._Components.Clear();
             map[this] = clone;
@@ -216,7 +206,6 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
@@ -254,12 +243,9 @@ namespace UnityEngine
         internal bool _Awoken, _OnEnabled, _Started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Done = true; }
         public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, routine); }
         public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
         public static void print(object message) { Debug.Log(message); }
 
         internal override Component CloneFor(GameObject owner)
@@ -281,10 +267,8 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         public Quaternion localRotation = Quaternion.identity;
 
-        public Transform parent { get { return _Parent; } set { SetParent(value); } }
+        public Transform parent { get { return _Parent; } }
         public Transform root { get { Transform t = this; while (t._Parent != null) t = t._Parent; return t; } }
-        public int childCount { get { return _Children.Count; } }
-        public Transform GetChild(int i) { return _Children[i]; }
         public IEnumerator GetEnumerator() { return _Children.ToArray().GetEnumerator(); }
 
         public Vector3 lossyScale

@@ -5,29 +5,21 @@ using UnityEngine.Host;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
-
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
         public float angularVelocity;
         public bool isKinematic;
         public float gravityScale = 1f;
-        public float mass = 1f;
         internal Vector2 _Force;
-        public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
-        public void AddForce(Vector2 force, ForceMode2D mode)
-        {
-            if (mode == ForceMode2D.Impulse) velocity += force / mass;
-            else _Force += force;
-        }
+        /// <summary>ForceMode2D.Force with mass 1: applied over the next fixed step.</summary>
+        public void AddForce(Vector2 force) { _Force += force; }
         public void Sleep() { _Force = Vector2.zero; }
     }
 
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         public Rigidbody2D attachedRigidbody
         {
             get
@@ -40,7 +32,7 @@ namespace UnityEngine
                 return null;
             }
         }
-        internal Vector2 Center { get { Vector3 s = transform.lossyScale; return (Vector2)transform.position + new Vector2(offset.x * s.x, offset.y * s.y); } }
+        internal Vector2 Center { get { return transform.position; } }
         internal virtual Vector2 HalfSize { get { return Vector2.zero; } }
         internal virtual float Radius { get { return -1; } }
     }
@@ -81,7 +73,7 @@ namespace UnityEngine
                     var rb = c as Rigidbody2D;
                     if (rb != null && !rb._Destroyed)
                     {
-                        if (!rb.isKinematic) rb.velocity += (rb._Force / rb.mass + gravity * rb.gravityScale) * dt;
+                        if (!rb.isKinematic) rb.velocity += (rb._Force + gravity * rb.gravityScale) * dt;
                         rb._Force = Vector2.zero;
                         rb.transform.position = rb.transform.position + (Vector3)(rb.velocity * dt);
                     }
