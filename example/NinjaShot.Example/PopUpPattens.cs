@@ -214,7 +214,8 @@ namespace NinjaShot.Example
                 CTarget target = PopTarget(patten.transform, "Eagle" + _Places[i], _PlaceXs[i], 2.5f, 0, false, 0.5f);
                 GameObject go = order._Patten28s[i] = target.gameObject;
                 SpriteRenderer eagle = Sprite("EagleBody", go.transform);
-                GameObject canvas = Ui("CountCanvas", go.transform);
+                Clip(target._TargetAni, "Patten28In", 0.3f, 0.3f, "SpriteRendererOver").defaultState = "Patten28In";
+                GameObject canvas = Ui("CountCanvas", go.transform, false); // shown by the eagle's entry clip
                 CPatten28ShowCount count = Add<CPatten28ShowCount>(go);
                 count._CountText = Text(_Places[i] + "Number", canvas.transform);
                 count._Patten28TargetSpriteRender = go.GetComponent<SpriteRenderer>();
@@ -252,6 +253,7 @@ namespace NinjaShot.Example
             {
                 CTarget target = PopTarget(patten.transform, "Patten35" + _Places[i], _PlaceXs[i], 2.5f, 10, false, 0.5f);
                 GameObject go = order._Patten35s[i] = target.gameObject;
+                Clip(target._TargetAni, "Patten35In", 0.3f, 0.3f, "SpriteRendererOver").defaultState = "Patten35In";
                 CPatten35Effect effect = Add<CPatten35Effect>(go);
                 effect._Rabbit = go.GetComponent<SpriteRenderer>();
                 effect._WindCOntroller = game.WindController;
