@@ -29,13 +29,18 @@ namespace NinjaShot.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        [Fact]
-        public void TheWindClipStartsTheRoundWithADagger()
+        [Theory]
+        [InlineData("English", "LEVEL 1", "SCORE 30")]
+        [InlineData("Korean", "레벨 1", "표적 3번 맞추기")]
+        public void TheWindClipStartsTheRoundWithADagger(string language, string title, string mission)
         {
-            Select(1);
+            string saved = System.Environment.GetEnvironmentVariable("NINJASHOT_LANGUAGE");
+            System.Environment.SetEnvironmentVariable("NINJASHOT_LANGUAGE", language);
+            try { Select(1); }
+            finally { System.Environment.SetEnvironmentVariable("NINJASHOT_LANGUAGE", saved); }
             Assert.True(Active("Patten1"));
-            Assert.Equal("LEVEL 1", Game.Text("MissionTitleText"));
-            Assert.Equal("SCORE 30", Game.Text("MissionClearScoreText"));
+            Assert.Equal(title, Game.Text("MissionTitleText"));
+            Assert.Equal(mission, Game.Text("MissionClearScoreText"));
             Assert.Equal("0/1", Game.Text("ScoreText"));
             Assert.Equal("X4", Game.Text("LimitText"));
             Assert.Equal("0", Game.Text("WindText"));
