@@ -36,20 +36,8 @@ namespace NinjaShot.Example
         static GameObject Spot(Transform parent, string name, float x, float y, bool active = true)
         {
             GameObject go = Sprite(name, parent, x, y, active).gameObject;
-            CircleCollider2D col = Add<CircleCollider2D>(go);
-            col.isTrigger = true;
-            col.radius = 0.6f;
-            Add<Animator>(go);
+            Hit(go);
             return go;
-        }
-
-        static CTarget Mark(Transform parent, string name, float x, float y, int score, bool active = true)
-        {
-            GameObject go = Spot(parent, name, x, y, active);
-            CTarget target = Add<CTarget>(go);
-            target.TargetScore = score;
-            target._TargetAni = go.GetComponent<Animator>();
-            return target;
         }
 
         /// <summary>A body part behind the targets: a hit scores nothing and costs the throw (CBodyTarget).</summary>

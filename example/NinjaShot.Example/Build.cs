@@ -63,10 +63,40 @@ namespace NinjaShot.Example
             return all;
         }
         public static AudioClip Clip(string name) { return new AudioClip(name); }
+        /// <summary>A trigger circle the dagger hits, with the animator its "ImPact" clip plays on.</summary>
+        public static Animator Hit(GameObject go, float radius = 0.6f)
+        {
+            CircleCollider2D col = go.AddComponent<CircleCollider2D>();
+            col.isTrigger = true;
+            col.radius = radius;
+            return go.AddComponent<Animator>();
+        }
+        /// <summary>A target: a sprite with a trigger circle, CTarget scoring `score` and the animator it plays.</summary>
+        public static CTarget Mark(Transform parent, string name, float x, float y, int score, bool active = true, float radius = 0.6f)
+        {
+            GameObject go = Sprite(name, parent, x, y, active).gameObject;
+            Animator ani = Hit(go, radius);
+            CTarget target = go.AddComponent<CTarget>();
+            target.TargetScore = score;
+            target._TargetAni = ani;
+            return target;
+        }
         public static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
         public static GameObject Prefab(string name, string tag = null)
         {
             return Engine.Prefab(Obj(name, null, true, tag));
+        }
+        /// <summary>The thrown dagger's prefab (tag Player): no gravity, CPlayerMove with its animator and trail;
+        /// each scene gives it its collider.</summary>
+        public static GameObject DaggerPrefab(string sprite)
+        {
+            GameObject dagger = Prefab("Player", "Player");
+            dagger.AddComponent<SpriteRenderer>().sprite = Art(sprite);
+            dagger.AddComponent<Rigidbody2D>().gravityScale = 0;
+            CPlayerMove move = dagger.AddComponent<CPlayerMove>();
+            move._PlayerAni = move._PlayerMotherAni = dagger.AddComponent<Animator>();
+            move._PlayerTrail = Obj("PlayerTrail", dagger.transform, false);
+            return dagger;
         }
         /// <summary>A data file shipped in src/Assets/Resources.</summary>
         public static TextAsset Data(string file)

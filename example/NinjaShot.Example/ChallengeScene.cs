@@ -46,7 +46,8 @@ namespace NinjaShot.Example
             play._PattenController = pattens;
             play._TargetInterval = 1f;
             play._PlayerGenPos = Obj("PlayerGenPos", playObj.transform, 0, -4.5f).transform;
-            play._PlayerPrefab = Dagger();
+            play._PlayerPrefab = DaggerPrefab("Dagger0");
+            play._PlayerPrefab.AddComponent<CircleCollider2D>().radius = 0.25f;
             play._DaggerSprites = new Sprite[6];
             for (int i = 0; i < play._DaggerSprites.Length; i++) play._DaggerSprites[i] = Art("Dagger" + i);
             CPlayStorage storage = Add<CPlayStorage>(playObj);
@@ -200,18 +201,6 @@ namespace NinjaShot.Example
                 movement._Movespeed = 1f;
                 movement._Body = target.GetComponent<SpriteRenderer>();
             }
-        }
-
-        static GameObject Dagger()
-        {
-            GameObject dagger = Prefab("Player", "Player");
-            dagger.AddComponent<SpriteRenderer>().sprite = Art("Dagger0");
-            dagger.AddComponent<Rigidbody2D>().gravityScale = 0;
-            dagger.AddComponent<CircleCollider2D>().radius = 0.25f;
-            CPlayerMove move = dagger.AddComponent<CPlayerMove>();
-            move._PlayerAni = move._PlayerMotherAni = dagger.AddComponent<Animator>();
-            move._PlayerTrail = Obj("PlayerTrail", dagger.transform, false);
-            return dagger;
         }
 
         /// <summary>A target's sprite, trigger and animator, with its script.</summary>

@@ -69,13 +69,8 @@ namespace NinjaShot.Example
             storage._BtnClickSound = Build.Clip("BtnClick");
 
             // the dagger
-            GameObject dagger = Prefab("Player", "Player");
-            Add<Rigidbody2D>(dagger).gravityScale = 0;
+            GameObject dagger = DaggerPrefab("Dagger");
             Add<BoxCollider2D>(dagger).size = new Vector2(0.3f, 0.6f);
-            Add<SpriteRenderer>(dagger).sprite = Art("Dagger");
-            CPlayerMove move = Add<CPlayerMove>(dagger);
-            move._PlayerAni = move._PlayerMotherAni = Add<Animator>(dagger);
-            move._PlayerTrail = Obj("Trail", dagger.transform, false);
             play._PlayerPrefab = dagger;
             play._PlayerGenPos = Obj("PlayerGenPos", game.World, 0, -4.5f).transform;
             play._TargetInterval = 1f;
@@ -185,13 +180,7 @@ namespace NinjaShot.Example
 
         static void Target(GameScene game, GameObject patten, string name, float x, float y, int score)
         {
-            GameObject go = Sprite(name, patten.transform, x, y).gameObject;
-            CircleCollider2D col = Add<CircleCollider2D>(go);
-            col.isTrigger = true;
-            col.radius = 0.6f;
-            CTarget target = Add<CTarget>(go);
-            target.TargetScore = score;
-            target._TargetAni = Add<Animator>(go);
+            GameObject go = Mark(patten.transform, name, x, y, score).gameObject;
             CPatten1 wind = Add<CPatten1>(go);
             wind._WindController = game.WindController;
             wind._ScoreController = game.ScoreController;

@@ -19,15 +19,6 @@ namespace NinjaShot.Example
         }
 
 
-        /// <summary>A trigger circle the dagger hits, with the animator its "ImPact" clip plays on.</summary>
-        static Animator Hit(GameObject go, float radius = 0.6f)
-        {
-            CircleCollider2D col = Add<CircleCollider2D>(go);
-            col.isTrigger = true;
-            col.radius = radius;
-            return Add<Animator>(go);
-        }
-
         static CTarget Target(GameObject go, int score)
         {
             CTarget target = Add<CTarget>(go);

@@ -25,18 +25,6 @@ namespace NinjaShot.Example
             BuildPatten35(game);
         }
 
-        /// <summary>A target: a sprite with a trigger circle, CTarget scoring `score` and the animator it plays.</summary>
-        static CTarget PopTarget(Transform parent, string name, float x, float y, int score, bool active, float radius = 0.6f)
-        {
-            GameObject go = Sprite(name, parent, x, y, active).gameObject;
-            CircleCollider2D col = Add<CircleCollider2D>(go);
-            col.isTrigger = true;
-            col.radius = radius;
-            CTarget target = Add<CTarget>(go);
-            target.TargetScore = score;
-            target._TargetAni = Add<Animator>(go);
-            return target;
-        }
 
 
         /// <summary>CPatten3 pops one of three targets ("input"); a hit hides it and pops another until the clear score.
@@ -49,7 +37,7 @@ namespace NinjaShot.Example
             pop._Patten3s = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
-                GameObject go = pop._Patten3s[i] = PopTarget(patten.transform, patten.name + "Target" + (i + 1), 0, _PopUpHeights[i], 10, false).gameObject;
+                GameObject go = pop._Patten3s[i] = Mark(patten.transform, patten.name + "Target" + (i + 1), 0, _PopUpHeights[i], 10, false).gameObject;
                 Transform t = go.transform;
                 if (typeNum == 3 || typeNum == 13 || typeNum == 23)
                 {
@@ -107,7 +95,7 @@ namespace NinjaShot.Example
             for (int i = 0; i < 3; i++)
             {
                 GameObject ninja = pop._Patten5s[i] = Sprite("Patten5Ninja" + (i + 1), patten.transform, 0, _PopUpHeights[i] - 2.88f, false).gameObject;
-                CTarget target = PopTarget(ninja.transform, "Patten5Target" + (i + 1), 0, 2.88f, 10, true, 1.2f);
+                CTarget target = Mark(ninja.transform, "Patten5Target" + (i + 1), 0, 2.88f, 10, true, 1.2f);
                 target.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 Clip(target._TargetAni, "Patten5Input", 0.5f, 0.3f, "SpriteRendererOver");
                 CPatten5Effect effect = Add<CPatten5Effect>(target.gameObject);
@@ -133,7 +121,7 @@ namespace NinjaShot.Example
                 Animator ani = pop._Patten3Ani[i] = Add<Animator>(ninja);
                 Clip(ani, "Input", 0.5f, 0.25f, "MakePatten3Target", 0.25f, "PattenAction");
                 Clip(ani, "Out", 0.6f, 0.6f, "OffPatten3Target");
-                CTarget target = PopTarget(ninja.transform, "Patten6Target" + (i + 1), 0, 0, 10, false);
+                CTarget target = Mark(ninja.transform, "Patten6Target" + (i + 1), 0, 0, 10, false);
                 Add<CDecoNinja>(ninja).NewPatten3Target = target.gameObject;
                 Add<CAction>(ninja)._TargetImage = Sprite("TargetImage", target.transform, 0, 0, false).gameObject;
                 CNewPatten3Effect effect = Add<CNewPatten3Effect>(target.gameObject);
@@ -151,7 +139,7 @@ namespace NinjaShot.Example
             pop._Patten7s = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
-                GameObject go = pop._Patten7s[i] = PopTarget(patten.transform, "Patten7Target" + (i + 1), 0, _PopUpHeights[i], 10, false).gameObject;
+                GameObject go = pop._Patten7s[i] = Mark(patten.transform, "Patten7Target" + (i + 1), 0, _PopUpHeights[i], 10, false).gameObject;
                 CPatten7Effect effect = Add<CPatten7Effect>(go);
                 effect._Patten7 = pop;
                 effect._Patten = go;
@@ -163,7 +151,7 @@ namespace NinjaShot.Example
         static void BuildPatten32(GameScene game)
         {
             GameObject patten = game.Patten(32);
-            CTarget target = PopTarget(patten.transform, "Patten32Target", 0, 2.5f, 10, true);
+            CTarget target = Mark(patten.transform, "Patten32Target", 0, 2.5f, 10, true);
             SpriteRenderer animal = Sprite("Animal", target.transform);
             CPatten32Effect effect = Add<CPatten32Effect>(target.gameObject);
             effect._Patten11Animator = Add<Animator>(animal.gameObject);
@@ -184,7 +172,7 @@ namespace NinjaShot.Example
             order._Patten8s = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
-                CTarget target = PopTarget(patten.transform, "Patten8" + _Places[i], _PlaceXs[i], 2.5f, 0, false, 0.5f);
+                CTarget target = Mark(patten.transform, "Patten8" + _Places[i], _PlaceXs[i], 2.5f, 0, false, 0.5f);
                 GameObject go = order._Patten8s[i] = target.gameObject;
                 CPatten8ShowCount count = Add<CPatten8ShowCount>(go);
                 count._Patten8SpriteRender = Sprite("Board", go.transform);
@@ -211,7 +199,7 @@ namespace NinjaShot.Example
             var warnings = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
-                CTarget target = PopTarget(patten.transform, "Eagle" + _Places[i], _PlaceXs[i], 2.5f, 0, false, 0.5f);
+                CTarget target = Mark(patten.transform, "Eagle" + _Places[i], _PlaceXs[i], 2.5f, 0, false, 0.5f);
                 GameObject go = order._Patten28s[i] = target.gameObject;
                 SpriteRenderer eagle = Sprite("EagleBody", go.transform);
                 Clip(target._TargetAni, "Patten28In", 0.3f, 0.3f, "SpriteRendererOver").defaultState = "Patten28In";
@@ -251,7 +239,7 @@ namespace NinjaShot.Example
             order._Patten35s = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
-                CTarget target = PopTarget(patten.transform, "Patten35" + _Places[i], _PlaceXs[i], 2.5f, 10, false, 0.5f);
+                CTarget target = Mark(patten.transform, "Patten35" + _Places[i], _PlaceXs[i], 2.5f, 10, false, 0.5f);
                 GameObject go = order._Patten35s[i] = target.gameObject;
                 Clip(target._TargetAni, "Patten35In", 0.3f, 0.3f, "SpriteRendererOver").defaultState = "Patten35In";
                 CPatten35Effect effect = Add<CPatten35Effect>(go);
