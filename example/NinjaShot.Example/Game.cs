@@ -9,7 +9,8 @@ using UnityEngine.UI;
 
 namespace NinjaShot.Example
 {
-    /// <summary>The host's part: registers the scenes, loads _loby, and turns a user's commands into the calls Unity would make.</summary>
+    /// <summary>The host's part: registers the scenes, loads _loby, and turns a user's commands into the calls Unity would make,
+    /// each after the pending Start calls (a key is read in the next frame's Update, after its Start pass).</summary>
     public static class Game
     {
         static readonly string[] _Commands = { "click", "drag", "key", "wait", "type" };
@@ -49,6 +50,7 @@ namespace NinjaShot.Example
         /// <summary>A button or an animation event: SendMessage on that active object.</summary>
         public static void Click(string obj, string method, string arg = null)
         {
+            Engine.StartScripts();
             GameObject go = Find(obj);
             if (arg == null) go.SendMessage(method);
             else
@@ -64,10 +66,12 @@ namespace NinjaShot.Example
         {
             PointerTrigger panel = Find("DragPanel").GetComponent<PointerTrigger>();
             Input.mousePosition = new Vector3(x1, y1, 0);
+            Engine.StartScripts();
             if (panel.DownTarget != null) panel.DownTarget.SendMessage(panel.DownMethod);
             Engine.Step(0.02f);
             Input.mousePosition = new Vector3(x2, y2, 0);
             Engine.Step(0.02f);
+            Engine.StartScripts();
             if (panel.UpTarget != null) panel.UpTarget.SendMessage(panel.UpMethod);
             Frame();
         }
@@ -83,6 +87,7 @@ namespace NinjaShot.Example
         /// <summary>Typing into an InputField.</summary>
         public static void Type(string obj, string text)
         {
+            Engine.StartScripts();
             Find(obj).GetComponent<InputField>().text = text;
             Frame();
         }

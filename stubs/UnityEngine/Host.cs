@@ -79,26 +79,13 @@ namespace UnityEngine.Host
             Time.unscaledTime += dt;
             Time.time += Time.deltaTime;
             _PhysicsTime += Time.deltaTime;
+            StartScripts(); // before the physics step, as Unity's Start before the first FixedUpdate
             while (_PhysicsTime >= Time.fixedDeltaTime)
             {
                 _PhysicsTime -= Time.fixedDeltaTime;
                 Physics2D.Simulate(Time.fixedDeltaTime);
             }
-            for (bool started = true; started;)
-            {
-                started = false; // scripts made by a Start start in the same frame
-                foreach (MonoBehaviour mb in Scripts())
-                    if (!mb._Started && mb._OnEnabled && !mb._Destroyed && mb.isActiveAndEnabled)
-                    {
-                        mb._Started = started = true;
-                        MethodInfo start = FindMethod(mb.GetType(), "Start", null);
-                        if (start != null)
-                        {
-                            object r = Call(mb, start, null);
-                            if (r is IEnumerator) StartCoroutine(mb, (IEnumerator)r);
-                        }
-                    }
-            }
+            StartScripts(); // those a trigger made active
             foreach (MonoBehaviour mb in Scripts())
                 if (mb._Started && !mb._Destroyed && mb.isActiveAndEnabled)
                 {
@@ -123,6 +110,27 @@ namespace UnityEngine.Host
                 string s = _PendingScene;
                 _PendingScene = null;
                 LoadScene(s);
+            }
+        }
+
+        /// <summary>Start of every script not started yet: at the top of a frame, and before the host hands on a
+        /// user's input, as Unity runs the pending Start calls before the EventSystem's input.</summary>
+        public static void StartScripts()
+        {
+            for (bool started = true; started;)
+            {
+                started = false; // scripts made by a Start start in the same frame
+                foreach (MonoBehaviour mb in Scripts())
+                    if (!mb._Started && mb._OnEnabled && !mb._Destroyed && mb.isActiveAndEnabled)
+                    {
+                        mb._Started = started = true;
+                        MethodInfo start = FindMethod(mb.GetType(), "Start", null);
+                        if (start != null)
+                        {
+                            object r = Call(mb, start, null);
+                            if (r is IEnumerator) StartCoroutine(mb, (IEnumerator)r);
+                        }
+                    }
             }
         }
 

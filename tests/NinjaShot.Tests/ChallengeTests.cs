@@ -88,6 +88,19 @@ namespace NinjaShot.Tests
         }
 
         [Fact]
+        public void ADragThrowsADaggerMadeInTheDragsOwnFrame()
+        {
+            Play(1, "", false);
+            Game.Click("MissionPanel", "UpdateWind");
+            Game.Wait(1.76f); // the wind's clip makes the dagger as the drag begins
+            Assert.Null(GameObject.Find("Player(Clone)"));
+            Throw();
+            Assert.Equal("100", Game.Text("ScoreText"));
+            Assert.Equal(13, LoadData.LimitNum);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
         public void WhenTheThrowsRunOutTheResultsShowScoreGoldMedalsAndRank()
         {
             Play(1, ",GOLD=100,MEDAL=7");
