@@ -17,8 +17,7 @@ namespace NinjaShot.Example
             public CScoreController ScoreController;
             public CLimitController LimitController;
             public CWindController WindController;
-            public CUIManager UIManager;
-            public GameObject MissionClearPanel, MissionFailPanel;
+            public GameObject MissionFailPanel;
 
             /// <summary>The (inactive) pattern object of a TypeNum, named as the code looks it up.</summary>
             public GameObject Patten(int typeNum)
@@ -54,7 +53,7 @@ namespace NinjaShot.Example
             CLimitController limit = game.LimitController = Add<CLimitController>(gameManager);
             GameObject playManager = Obj("PlayManager");
             CPlayManager play = game.PlayManager = Add<CPlayManager>(playManager);
-            CUIManager ui = game.UIManager = Add<CUIManager>(Obj("UIManager"));
+            CUIManager ui = Add<CUIManager>(Obj("UIManager"));
 
             // effects the targets make
             CPlayStorage storage = Add<CPlayStorage>(playManager);
@@ -124,7 +123,7 @@ namespace NinjaShot.Example
             ui._BushRender = bush;
 
             // clear and fail
-            GameObject clear = game.MissionClearPanel = score._MissionClearPanel = Panel("MissionClearPanel", canvas);
+            GameObject clear = score._MissionClearPanel = Panel("MissionClearPanel", canvas);
             ui._MissionClearGoldText = Text("MissionClearGoldText", clear.transform);
             GameObject fail = game.MissionFailPanel = limit._MissionFailPanel = Panel("MissionFailPanel", canvas);
             ui._MissionFailAni = fail.GetComponent<Animator>();

@@ -17,6 +17,11 @@ namespace NinjaShot.Example
                 else if (args[i] == "--scene") scene = args[++i];
                 else words.Add(args[i]);
             }
+            if (prefs != null && Array.Exists(prefs.Split(','), pair => pair.Split('=')[0] == "ADREMOVE"))
+            {
+                Console.WriteLine("== Stopped: ADREMOVE comes only from the ad-removal purchase, not from --prefs");
+                return 1;
+            }
             Engine.LogSink = Console.WriteLine;
             Game.Start(prefs, scene);
             try { Game.Run(words, Console.Out); }

@@ -27,9 +27,6 @@ namespace NinjaShot.Example
         public class LobyScene
         {
             public Transform Canvas;
-            public GameObject StageLoadInfoManager;
-            public CUserInfoManager UserInfo;
-            public CChallengeLoadData ChallengeLoadData;
             public GameObject LobyPanel, LevelSelectPanel, ChallengePanel, QuitPanel;
             public GameObject NickNamePanel, ChallengeShopPanel;
         }
@@ -45,7 +42,7 @@ namespace NinjaShot.Example
             loby.Canvas = Ui("Canvas").transform;
 
             // the story's data, kept across scenes
-            GameObject data = loby.StageLoadInfoManager = Obj("StageLoadInfoManager", null, true, "Data");
+            GameObject data = Obj("StageLoadInfoManager", null, true, "Data");
             data.AddComponent<CStageLoadInfoManager>();
             CTotalDataManager total = data.AddComponent<CTotalDataManager>();
             CNextStageLoadInfo next = data.AddComponent<CNextStageLoadInfo>();
@@ -72,7 +69,7 @@ namespace NinjaShot.Example
             total._ContentRect = (RectTransform)content.transform;
 
             GameObject dataManager = Obj("DataManager");
-            CUserInfoManager user = loby.UserInfo = dataManager.AddComponent<CUserInfoManager>();
+            CUserInfoManager user = dataManager.AddComponent<CUserInfoManager>();
             user._TotalDataManager = total;
             total._UserInfoManager = user;
             user._GoldText = Text("GoldText", loby.LobyPanel.transform);
@@ -86,7 +83,7 @@ namespace NinjaShot.Example
             user._ChallengePanel = loby.ChallengePanel;
 
             // the challenge's entry and data (CChallengeLoadData lives with the story's data)
-            CChallengeLoadData challenge = loby.ChallengeLoadData = data.AddComponent<CChallengeLoadData>();
+            CChallengeLoadData challenge = data.AddComponent<CChallengeLoadData>();
             challenge.LimitNum = 14;
             challenge._ChallengeData = Data("ChallengeData.txt");
             GameObject challengeBtn = Ui("ChallengeBtn", loby.LobyPanel.transform);

@@ -7,13 +7,10 @@ namespace GoogleMobileAds.Api
         // Number of interstitials shown since start (a test may read or reset it).
         public static int ShowCount;
 
-        public string UnitId;
-        public bool Shown;
         private bool loaded;
 
         public InterstitialAd(string unitId)
         {
-            UnitId = unitId;
         }
 
         public void LoadAd(AdRequest request)
@@ -29,7 +26,6 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             if (!loaded) return;
-            Shown = true;
             ShowCount++;
         }
     }

@@ -1,6 +1,6 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api.RewardBasedVideoAd and Reward), shaped
 // like the real API of that era: no network, no video. LoadAd makes it loaded; Show, after a
-// load, counts the show and raises OnAdRewarded with Reward (Type "Gold", Amount 100), then
+// load, counts the show and raises OnAdRewarded with Reward (Amount 100), then
 // needs a new LoadAd.
 using System;
 
@@ -8,7 +8,6 @@ namespace GoogleMobileAds.Api
 {
     public class Reward : EventArgs
     {
-        public string Type;
         public double Amount;
     }
 
@@ -33,12 +32,10 @@ namespace GoogleMobileAds.Api
 
         public event EventHandler<Reward> OnAdRewarded;
 
-        public string UnitId;
         private bool loaded;
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            UnitId = adUnitId;
             loaded = true;
         }
 
@@ -54,7 +51,7 @@ namespace GoogleMobileAds.Api
             ShowCount++;
             EventHandler<Reward> handler = OnAdRewarded;
             if (handler != null)
-                handler(this, new Reward { Type = "Gold", Amount = 100 });
+                handler(this, new Reward { Amount = 100 });
         }
     }
 }

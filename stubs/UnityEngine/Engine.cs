@@ -230,8 +230,7 @@ namespace UnityEngine
     {
         public class LocalUser
         {
-            public bool authenticated { get; internal set; }
-            public void Authenticate(Action<bool> callback) { authenticated = true; callback(true); }
+            public void Authenticate(Action<bool> callback) { callback(true); }
         }
         public static LocalUser localUser { get; private set; } = new LocalUser();
         public static readonly List<string> Reports = new List<string>();

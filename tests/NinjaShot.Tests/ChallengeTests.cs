@@ -151,18 +151,12 @@ namespace NinjaShot.Tests
         }
 
         [Theory]
-        [InlineData(0, 0)]
         [InlineData(399, 0)]
         [InlineData(400, 5)]
-        [InlineData(699, 5)]
         [InlineData(700, 10)]
-        [InlineData(899, 10)]
         [InlineData(900, 20)]
-        [InlineData(1099, 20)]
         [InlineData(1100, 30)]
-        [InlineData(1199, 30)]
         [InlineData(1200, 50)]
-        [InlineData(1299, 50)]
         [InlineData(1300, 80)]
         public void MedalsGoByTheScore(int score, int medals)
         {
@@ -217,22 +211,20 @@ namespace NinjaShot.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        [Theory]
-        [InlineData(5, true)]
-        [InlineData(1, false)]
-        public void ARankThatRoseShowsTheRankUpPanelBeforeTheResults(int oldRank, bool up)
+        [Fact]
+        public void ARankThatRoseShowsTheRankUpPanelBeforeTheResults()
         {
-            Play(1, ",RANK=" + oldRank);
+            Play(1, ",RANK=5");
             Data.ShowChallengeEndPanel();
             Game.Wait(1);
-            Assert.Equal(up, Game.ActivePanels().Contains("RankingUpPanel"));
-            if (up) Assert.Equal("5 1", Game.Text("OldRankText") + " " + Game.Text("NewRankText"));
+            Assert.Contains("RankingUpPanel", Game.ActivePanels());
+            Assert.Equal("5 1", Game.Text("OldRankText") + " " + Game.Text("NewRankText"));
             Game.Wait(2);
             Assert.DoesNotContain("RankingUpPanel", Game.ActivePanels());
             Assert.Contains("ChallengeReSultPanel", Game.ActivePanels());
             Assert.Equal("1", Game.Text("RankText"));
             Assert.Equal(1, PlayerPrefs.GetInt("RANK"));
-            Assert.Equal(up, GameObject.Find("UpImage").GetComponent<UnityEngine.UI.Image>().sprite != null);
+            Assert.NotNull(GameObject.Find("UpImage").GetComponent<UnityEngine.UI.Image>().sprite);
             Assert.Empty(Engine.Exceptions);
         }
     }

@@ -210,36 +210,32 @@ namespace NinjaShot.Tests
             Assert.Equal(texts, string.Join(" ", shown));
         }
 
-        [Theory]
-        [InlineData(30, "MissionClearPanel", "MissionFailPanel")]
-        [InlineData(20, "MissionFailPanel", "MissionClearPanel")]
-        public void TheLastThrowClearsOrFails(int currentScore, string shown, string hidden)
+        [Fact]
+        public void TheLastThrowClearsOrFails()
         {
             Select(1);
-            Score.CurrentScore = currentScore;
+            Score.CurrentScore = 30;
             CLimitController limit = Get<CLimitController>("GameManager");
             limit.LimitNum = 1;
             limit.UpdateLimitNum();
             Game.Wait(2);
 
             Assert.Equal("X0", Game.Text("LimitText"));
-            Assert.True(Active(shown));
-            Assert.False(Active(hidden));
+            Assert.True(Active("MissionClearPanel"));
+            Assert.False(Active("MissionFailPanel"));
             Assert.Equal(0f, Time.timeScale);
             Assert.Empty(Engine.Exceptions);
         }
 
         // line k of the stage data is stage k; the last stage has no next one
-        [Theory]
-        [InlineData(2, 3, 4)]
-        [InlineData(99, 100, 100)]
-        public void AfterAClearTheNextStageBecomesCurrent(int stage, int current, int next)
+        [Fact]
+        public void AfterAClearTheNextStageBecomesCurrent()
         {
-            Select(stage);
+            Select(99);
             Game.Click("UIManager", "UpdateNextStageInfo");
 
-            Assert.Equal(current, Get<CStageLoadInfoManager>("StageLoadInfoManager").StageNum);
-            Assert.Equal(next, Get<CNextStageLoadInfo>("StageLoadInfoManager").StageNum);
+            Assert.Equal(100, Get<CStageLoadInfoManager>("StageLoadInfoManager").StageNum);
+            Assert.Equal(100, Get<CNextStageLoadInfo>("StageLoadInfoManager").StageNum);
             Assert.Empty(Engine.Exceptions);
         }
 

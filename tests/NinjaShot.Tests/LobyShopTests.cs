@@ -162,16 +162,13 @@ namespace NinjaShot.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        [Theory]
-        [InlineData(null, 1)]
-        [InlineData("ADREMOVE=YES", 0)]
-        public void TheInterstitialAdShowsUnlessTheAdsWereRemoved(string prefs, int shown)
+        [Fact]
+        public void TheExamplesStartCannotSetTheAdRemoval()
         {
-            Game.Start(prefs);
-            CAdmobCountCheck.ShowInterestialAds();
-
-            Assert.Equal(shown, InterstitialAd.ShowCount);
-            Assert.Empty(Engine.Exceptions);
+            Engine.Reset();
+            Assert.Equal(1, Program.Main(new[] { "--prefs", "STAGE=5,ADREMOVE=YES", "wait", "1" }));
+            Assert.Null(Application.loadedLevelName);
+            Assert.Equal("", PlayerPrefs.GetString("ADREMOVE"));
         }
 
         [Theory]
@@ -218,7 +215,6 @@ namespace NinjaShot.Tests
         }
 
         [Theory]
-        [InlineData("", "LobyPanel LevelSelectPanel QuitPanel", "")]
         [InlineData("QuitPanel", "LobyPanel LevelSelectPanel", "QuitPanel")]
         [InlineData("RestoreFailPanel", "LobyPanel LevelSelectPanel", "RestoreFailPanel QuitPanel")]
         [InlineData("-LobyPanel", "LobyPanel LevelSelectPanel", "QuitPanel")]

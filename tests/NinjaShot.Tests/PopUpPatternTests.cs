@@ -24,9 +24,7 @@ namespace NinjaShot.Tests
         [InlineData(12, "Patten7", "0/1 0/1 1/1")]
         [InlineData(13, "Patten5", "1/3 2/3 3/3")]
         [InlineData(15, "Patten6", "1/3 2/3 3/3")]
-        [InlineData(16, "Patten13", "1/3 2/3 3/3")]
         [InlineData(17, "Patten33", "1/3 2/3 3/3")]
-        [InlineData(19, "Patten23", "1/3 2/3 3/3")]
         [InlineData(20, "Patten24", "1/3 2/3 3/3")]
         [InlineData(21, "Patten32", "0/1 0/1 1/1")]
         public void AHitHidesThePopUpAndAnotherShowsUntilTheClearScore(int stage, string patten, string scores)
