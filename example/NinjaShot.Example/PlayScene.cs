@@ -5,7 +5,7 @@ using static NinjaShot.Example.Build;
 
 namespace NinjaShot.Example
 {
-    /// <summary>The prototype scene _play (07_PlayDontWork): the throw does not move the dagger; targets score to 3000.</summary>
+    /// <summary>The prototype scene _play (07_PlayDontWork): the thrown dagger flies into targets that score to 3000.</summary>
     public static partial class Scenes
     {
         static partial void RegisterPlay()
@@ -19,8 +19,9 @@ namespace NinjaShot.Example
             go.AddComponent<SpriteRenderer>().sprite = Art("Player");
             go.AddComponent<Rigidbody2D>().gravityScale = 0;
             go.AddComponent<CircleCollider2D>().radius = 0.3f;
-            go.AddComponent<Animator>();
-            go.AddComponent<CPlayerMove>();
+            CPlayerMove move = go.AddComponent<CPlayerMove>();
+            move._PlayerAni = move._PlayerMotherAni = go.AddComponent<Animator>();
+            move._PlayerTrail = Obj("PlayerTrail", go.transform, false);
             go.AddComponent<CDestinationMoveTargetCheck>();
             Add<CPlayerCurve>(Obj("PlayerCurve", go.transform))._Player = go.transform;
             return go;
@@ -37,6 +38,7 @@ namespace NinjaShot.Example
             touch._Touch1 = Image("Touch1", hud, false).gameObject;
             touch._Touch2 = Image("Touch2", hud, false).gameObject;
             touch._GameClearPanel = Panel("GameClearPanel", canvas);
+            touch._TargetInterval = 1f;
             touch._PlayerGenSpot = Obj("PlayerGenSpot", null, 0, -4).transform;
             touch._Player = Dagger(Prefab("Player", "Player"));
             touch._PlayerMove = Dagger(Obj("Player", null, 0, -4, true, "Player")).GetComponent<CPlayerMove>();

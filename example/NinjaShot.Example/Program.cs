@@ -13,6 +13,11 @@ namespace NinjaShot.Example
             var words = new List<string>();
             for (int i = 0; i < args.Length; i++)
             {
+                if ((args[i] == "--prefs" || args[i] == "--scene") && i == args.Length - 1)
+                {
+                    Console.WriteLine("== Stopped: " + args[i] + " needs a value");
+                    return 1;
+                }
                 if (args[i] == "--prefs") prefs = args[++i];
                 else if (args[i] == "--scene") scene = args[++i];
                 else words.Add(args[i]);

@@ -1,7 +1,7 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api.RewardBasedVideoAd and Reward), shaped
-// like the real API of that era: no network, no video. LoadAd makes it loaded; Show, after a
-// load, counts the show and raises OnAdRewarded with Reward (Amount 100), then
-// needs a new LoadAd.
+// like the real API of that era: no network, no video. LoadAd makes it loaded in the next frame,
+// as the real load ends later, and raises OnAdLoaded; Show, after a load, counts the show and
+// raises OnAdRewarded with Reward (Amount 100), then needs a new LoadAd.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -31,12 +31,19 @@ namespace GoogleMobileAds.Api
         }
 
         public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<EventArgs> OnAdLoaded;
 
         private bool loaded;
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = true;
+            UnityEngine.Host.Engine.NextFrame(() =>
+            {
+                loaded = true;
+                EventHandler<EventArgs> handler = OnAdLoaded;
+                if (handler != null)
+                    handler(this, EventArgs.Empty);
+            });
         }
 
         public bool IsLoaded()

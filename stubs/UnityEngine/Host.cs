@@ -279,6 +279,11 @@ namespace UnityEngine.Host
         {
             _Timers.Add(new KeyValuePair<float, Action>(time <= 0 ? 0 : Time.time + time, new InvokeCall(mb, method).Run));
         }
+        /// <summary>An outside SDK's callback, run in the next frame (an exception is logged).</summary>
+        internal static void NextFrame(Action callback)
+        {
+            _Timers.Add(new KeyValuePair<float, Action>(0, () => { try { callback(); } catch (Exception e) { Fail(e); } }));
+        }
         class InvokeCall
         {
             readonly MonoBehaviour _Owner;

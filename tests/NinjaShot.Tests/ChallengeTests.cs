@@ -40,9 +40,10 @@ namespace NinjaShot.Tests
             Game.Wait(3);
         }
 
+        /// <summary>The last throw.</summary>
         static void End()
         {
-            LoadData.LimitNum = 0;
+            LoadData.LimitNum = 1;
             Throw();
             Game.Wait(2);
         }
@@ -77,6 +78,7 @@ namespace NinjaShot.Tests
             Assert.Equal("100", Game.Text("ScoreText"));
             Assert.Equal(100, Score.CurrentScore);
             Assert.Equal(13, LoadData.LimitNum);
+            Assert.Equal("X13", Game.Text("LimitText"));
             Assert.Contains("Hit", AudioSource.Played);
 
             Throw(false);
@@ -106,13 +108,24 @@ namespace NinjaShot.Tests
             Play(1, ",GOLD=100,MEDAL=7");
             CNetWorkManager._IsGoogleLogin = true;
             End();
-            Assert.Equal(new[] { "LEADERBOARD_ID=0" }, Social.Reports); // signed in: the challenge count reported
+            Assert.Equal(new[] { "LEADERBOARD_ID=0", "ACHIEVEMENT_ID_1=100", "LEADERBOARD_ID=1" }, Social.Reports); // signed in: the count up to this challenge
             Assert.Contains("ClearReWardPanel", Game.ActivePanels());
             Assert.Contains("ChallengeReSultPanel", Game.ActivePanels());
             Assert.Equal(new[] { "100", "+0", "+0", "1" },
                 new[] { Game.Text("UserScoreText"), Game.Text("UserGoldText"), Game.Text("MedalText"), Game.Text("RankText") });
             Assert.Equal(new[] { 100, 1, 7, 1 },
                 new[] { PlayerPrefs.GetInt("GOLD"), PlayerPrefs.GetInt("CHALLENGE"), PlayerPrefs.GetInt("MEDAL"), PlayerPrefs.GetInt("RANK") });
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void WithTheServerDownTheResultsShowTheRankLastKnown()
+        {
+            Play(1, ",RANK=3");
+            _Server.Stop();
+            End();
+            Assert.Contains("ChallengeReSultPanel", Game.ActivePanels());
+            Assert.Equal("3", Game.Text("RankText"));
             Assert.Empty(Engine.Exceptions);
         }
 

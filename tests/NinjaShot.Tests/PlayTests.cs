@@ -11,19 +11,13 @@ namespace NinjaShot.Tests
         static GameObject Find(string name) { return GameObject.Find(name); }
         static GameObject[] Daggers() { return GameObject.FindGameObjectsWithTag("Player"); }
 
-        /// <summary>The _play round started and pattern 5 (its target worth 1000, at 0,3) shown.</summary>
+        /// <summary>The _play round started in calm wind and pattern 5 (its target worth 1000, at 0,3) shown.</summary>
         static void StartRound()
         {
             Game.Start(null, "_play");
             Game.Click("TutorialManager", "ShowTutorialIcon");
             Game.Key(KeyCode.Alpha5);
-        }
-
-        /// <summary>The throw does not move the dagger: the newest one is put into the target, as physics would report it.</summary>
-        static void Hit(string target)
-        {
-            Daggers().Last().transform.position = Find(target).transform.position;
-            Game.Wait(0.1f);
+            Find("WindManager").GetComponent<CWindManager>()._WindLevel = 0;
         }
 
         [Fact]
@@ -57,7 +51,7 @@ namespace NinjaShot.Tests
         public void ADragThrowsAndTheNextDaggerComesBackWithTheTouchObjects()
         {
             StartRound();
-            Game.Drag(360, 300, 360, 700);
+            Game.Drag(360, 300, 100, 700); // past the target, out of the field
 
             Assert.Equal("X9", Game.Text("ChanceText"));
             Assert.Null(Find("Touch1"));
@@ -78,7 +72,7 @@ namespace NinjaShot.Tests
         {
             StartRound();
             Game.Drag(360, 300, 360, 700);
-            Hit("Target5");
+            Game.Wait(0.8f); // the dagger flies up into the target
 
             Assert.Equal("1000/3000", Game.Text("ScoreText"));
             GameObject dagger = Daggers().Single();
@@ -134,7 +128,7 @@ namespace NinjaShot.Tests
             StartRound();
             Game.Drag(360, 300, 360, 700);
             CTest.Score = 2500;
-            Hit("Target5");
+            Game.Wait(0.8f);
 
             Assert.Equal("3000/3000", Game.Text("ScoreText"));
             Assert.Equal(3000, CTest.Score);

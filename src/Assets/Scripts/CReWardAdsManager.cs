@@ -18,10 +18,21 @@ public class CReWardAdsManager : MonoBehaviour
 
         if (!_RewardBasedVideo.IsLoaded())
         {
+            //로드가 끝나면 보여주기 (한번만)
+            _RewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+            _RewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
             AdRequest request = new AdRequest.Builder().AddTestDevice("SIMULATOR").AddTestDevice(SystemInfo.deviceUniqueIdentifier).Build();
             _RewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARDED_AD_UNIT_ID");
         }
+        else
+        {
+            _RewardBasedVideo.Show();
+        }
+    }
 
+    public void HandleRewardBasedVideoLoaded(object sender, System.EventArgs args)
+    {
+        _RewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
         _RewardBasedVideo.Show();
     }
 

@@ -235,6 +235,7 @@ public class CTouchAndDrag : MonoBehaviour {
 
 		//회전된 값을 이용해서 목적지 벡터 계산
 		Vector2 zPos = new Vector2(PlayerPos.x,PlayerPos.y);
+		_PlayerMove.PlayerAffectedMove (zPos, WindLevel, zValue, angle, 0);
 
 		_ChanceCountManager.ChanceTextUpdate ();
 	}

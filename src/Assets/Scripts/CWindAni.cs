@@ -9,7 +9,7 @@ public class CWindAni : MonoBehaviour {
 		if (GameObject.Find ("StageLoadInfoManager").GetComponent<CStageLoadInfoManager> ().StageNum == 2) 
 		{
 			Count++;
-			if(Count >=1)
+			if(Count >=2)
 			{
 				_MissioPanel.ShowWindAni();
 				return;

@@ -157,7 +157,7 @@ public class CScoreController : MonoBehaviour
 
         if (CNetWorkManager._IsGoogleLogin)
         {
-            for (int i = 0; i < recentClearindex; i++)
+            for (int i = 0; i <= recentClearindex; i++)
             {
                 CheckGooglePlayAcievement(i);
             }

@@ -63,6 +63,7 @@ public class CPauseManager : MonoBehaviour
     public void OpenPauseBtn()
     {
 
+        _isPause = true;
         Time.timeScale = 0f;
         _PausePanel.SetActive(true);
 
@@ -74,6 +75,7 @@ public class CPauseManager : MonoBehaviour
     public void ClosePausePanel()
     {
         Camera.main.GetComponent<CBgmController>().BtnClickSound();
+        _isPause = false;
         Time.timeScale = 1f;
         _PausePanel.SetActive(false);
     }

@@ -22,7 +22,7 @@ public class CC_BackGroundOutCheck : MonoBehaviour {
 	{
 		for(int i=0;i<_Patten10.Length;i++)
 		{
-			if (col.GetComponent<CPlayerMove> ()._IsPlay) 
+			if (col.tag.Equals ("Player") && col.GetComponent<CPlayerMove> ()._IsPlay) 
 			{
 				_Patten10 [i].Patten10ScoreReset ();
 			}

@@ -123,7 +123,7 @@ public class CC_DataManager : MonoBehaviour {
         WWW request = new WWW(PlayerRankAddress, form);
         yield return request;
         Dictionary<string, object> PlayerReturnData = GameData.MiniJSON.jsonDecode(request.text) as Dictionary<string, object>;
-        int Rank = (int.Parse(PlayerReturnData["COUNT"].ToString()));
+        int Rank = PlayerReturnData == null ? PlayerPrefs.GetInt("RANK") : (int.Parse(PlayerReturnData["COUNT"].ToString()));
 
         if (Rank < PlayerPrefs.GetInt("RANK"))
         {
@@ -152,7 +152,7 @@ public class CC_DataManager : MonoBehaviour {
         GameObject.Find("GoogleAnal").GetComponent<GoogleAnal>()._GoogleAnaly.LogEvent("챌린지", (CurrentType - 50) + "_레벨 종료", (CurrentType - 50) + "_레벨 종료", CurrentType);
         index++;
         PlayerPrefs.SetInt("CHALLENGE", index);
-         if(CNetWorkManager._IsGoogleLogin){for (int i = 0; i < index; i++) { CheckGooglePlayAcievement(i); }}
+         if(CNetWorkManager._IsGoogleLogin){for (int i = 0; i <= index; i++) { CheckGooglePlayAcievement(i); }}
         _UserScoreText.text = _ScoreController.MyScore.ToString();
         _UserGoldText.text = "+" + _ScoreController.MyGold ;
         _MedalText.text = "+" + MEDAL(_ScoreController.MyScore);

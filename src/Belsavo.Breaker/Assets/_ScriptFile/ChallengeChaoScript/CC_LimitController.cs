@@ -30,7 +30,7 @@ public class CC_LimitController : MonoBehaviour {
         Debug.Log("리미트 : "+ LimitNum);
         _LimitText.text = "X" + LimitNum.ToString();
         _PlayManager._IsPlay = false;
-        _LoadData.LimitNum--;
+        LimitNum = --_LoadData.LimitNum;
 
         _LimitText.text = "X" + LimitNum.ToString();
 

@@ -40,6 +40,7 @@ public class CC_PattenController : MonoBehaviour {
             _PlayManager._IsStart = true;
             _MissionPanelAni.gameObject.SetActive(true);
             _MissionPanelAni.Play("t" + (index + 2));
+            yield return null;
             yield return new WaitForSeconds(_MissionPanelAni.GetCurrentAnimatorStateInfo(0).length + 0.8f);
             _MissionPanelAni.gameObject.SetActive(false);
             _PlayManager._IsStart = false;
