@@ -1,7 +1,7 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api.RewardBasedVideoAd and Reward), shaped
-// like the real API of that era: no network, no video. LoadAd makes it loaded in the next frame,
-// as the real load ends later, and raises OnAdLoaded; Show, after a load, counts the show and
-// raises OnAdRewarded with Reward (Amount 100), then needs a new LoadAd.
+// like the real API of that era: no network, no video. LoadAd makes it loaded after it has returned
+// (with the engine's timers), as the real load ends later, and raises OnAdLoaded; Show, after a load,
+// counts the show and raises OnAdRewarded with Reward (Amount 100), then needs a new LoadAd.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -37,7 +37,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            UnityEngine.Host.Engine.NextFrame(() =>
+            UnityEngine.Host.Engine.Deferred(() =>
             {
                 loaded = true;
                 EventHandler<EventArgs> handler = OnAdLoaded;

@@ -279,8 +279,9 @@ namespace UnityEngine.Host
         {
             _Timers.Add(new KeyValuePair<float, Action>(time <= 0 ? 0 : Time.time + time, new InvokeCall(mb, method).Run));
         }
-        /// <summary>An outside SDK's callback, run in the next frame (an exception is logged).</summary>
-        internal static void NextFrame(Action callback)
+        /// <summary>An outside SDK's callback, run with the timers once the calling code has returned: later in this frame
+        /// when called before them, else in the next (an exception is logged).</summary>
+        internal static void Deferred(Action callback)
         {
             _Timers.Add(new KeyValuePair<float, Action>(0, () => { try { callback(); } catch (Exception e) { Fail(e); } }));
         }
