@@ -5,7 +5,7 @@ using static NinjaShot.Example.Build;
 
 namespace NinjaShot.Example
 {
-    /// <summary>The prototype scene _play (07_PlayDontWork): the thrown dagger flies into targets that score to 3000.</summary>
+    /// <summary>The prototype scene _play (PlayDontWork): the thrown dagger flies into targets that score to 3000.</summary>
     public static partial class Scenes
     {
         static partial void RegisterPlay()
