@@ -31,7 +31,6 @@ public class CPlayerMove : MonoBehaviour {
 		_PlayerMotherAni.Play("PlayerYSizeDown");
 		Vector2 PlayerEndPos2 = new Vector2(PlayerDestinationPos, 6);
 		Vector2 Level0Vector = PlayerEndPos2 - new Vector2(this.transform.position.x,this.transform.position.y);
-		Vector2 PlayerEndPos = new Vector2(PlayerDestinationPos, 0);
 		Vector2 PlayerEndDirection = new Vector2(PlayerDestinationPos, 3).normalized;
 
 		float StartPower = 300f;

@@ -33,10 +33,7 @@ public class CPatten8 : MonoBehaviour
 
     private void CalCulatedRandomIndex()
     {
-        int maxnumbet = Patten8TargetCount;
-        int indexCount = maxnumbet;
-
-        Patten8index = indexCount;
+        Patten8index = Patten8TargetCount;
         int randomIndex;
         List<GameObject> tempList = new List<GameObject>();
         _Patten8TargetList = new List<GameObject>();
@@ -44,7 +41,7 @@ public class CPatten8 : MonoBehaviour
         {
             tempList.Add(_Patten8s[i]);
         }
-        for (int i = 1; i < indexCount + 1; i++)
+        for (int i = 1; i < Patten8TargetCount + 1; i++)
         {
             randomIndex = UnityEngine.Random.Range(0, tempList.Count);
             tempList[randomIndex].GetComponent<CPatten8ShowCount>().ShowCount(i);

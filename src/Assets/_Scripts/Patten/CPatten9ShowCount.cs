@@ -94,7 +94,6 @@ public class CPatten9ShowCount : MonoBehaviour
 
     IEnumerator Patten9StartPlusMove(float dist)
     {
-        float _dist = dist;
         while (true)
         {
             dist -= Patten9MoveSpeed * 0.01f;
@@ -109,7 +108,6 @@ public class CPatten9ShowCount : MonoBehaviour
     IEnumerator Patten9StartMinusMove(float dist)
     {
 
-        float _dist = dist;
         while (true)
         {
             dist += Patten9MoveSpeed * 0.01f;

@@ -32,8 +32,7 @@ public class CPatten28 : MonoBehaviour {
 
     void CalCulatedRandomIndex()
     {
-        int Count = Patten28TargetCount;
-        Patten28index = Count;
+        Patten28index = Patten28TargetCount;
         var _CalculatedList = new List<GameObject>();
         _Patten28TargetList = new List<GameObject>();
 
@@ -41,7 +40,7 @@ public class CPatten28 : MonoBehaviour {
         {
             _CalculatedList.Add(_Patten28s[i]);
         }
-        for (int i = 1; i < Count + 1; i++)
+        for (int i = 1; i < Patten28TargetCount + 1; i++)
         {
             int RandomIndex = Random.Range(0, _CalculatedList.Count);
             _CalculatedList[RandomIndex].GetComponent<CPatten28ShowCount>().ShowCount(i);

@@ -28,7 +28,6 @@ public class CPatten30Target : MonoBehaviour {
         }
         _Audiosource = Camera.main.GetComponent<AudioSource>();
         _ScoreEffect = GameObject.Find("PlayManager").GetComponent<CPlayStorage>()._ScoreEffect;
-        ;
         _ScoreConTroller = GameObject.Find("GameManager").GetComponent<CScoreController>();
         _LimitController = GameObject.Find("GameManager").GetComponent<CLimitController>();
         _CameraShaking = Camera.main.GetComponent<CCameraShaking>();

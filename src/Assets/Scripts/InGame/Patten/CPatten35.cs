@@ -22,16 +22,15 @@ public class CPatten35 : MonoBehaviour {
     }
 
     void CalCulatedRandomIndex() {
-        int _Patten35TargetCount = this.Patten35TargetCount;
-        Debug.Log("패턴35 인덱스 : " + _Patten35TargetCount);
-        Patten35index = _Patten35TargetCount;
+        Debug.Log("패턴35 인덱스 : " + Patten35TargetCount);
+        Patten35index = Patten35TargetCount;
         List<GameObject> _Temp = new List<GameObject>();
         _Patten35TargetList = new List<GameObject>();
         for (int i = 0; i < _Patten35s.Length; i++) {
             _Temp.Add(_Patten35s[i]);
         }
 
-        for (int i = 1; i < _Patten35TargetCount + 1; i++) {
+        for (int i = 1; i < Patten35TargetCount + 1; i++) {
             int a = Random.Range(0, _Temp.Count);
             _Temp[a].GetComponentInChildren<SpriteRenderer>().sprite = _NuturiaSprite;
             _Temp[a].SetActive(true);
