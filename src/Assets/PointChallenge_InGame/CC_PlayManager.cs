@@ -84,7 +84,7 @@ public class CC_PlayManager : MonoBehaviour
     }
     void CalculatePlayerDestinationPos(int angle)
     {
-        float UseForceMagnitude = (angle / 15) + _WindController.WindLevel;
+        float destinationPos = (angle / 15) + _WindController.WindLevel;
 
         Vector2 bottom = new Vector2(0, 1);
         float sin = Mathf.Sin(angle * Mathf.Deg2Rad);
@@ -96,12 +96,12 @@ public class CC_PlayManager : MonoBehaviour
         bottom.x = (cos * tx) + (sin * ty);
         bottom.y = (sin * tx) + (cos * ty);
 
-        Vector2 CalculatedDestinationPosFromStart = new Vector2(bottom.x, bottom.y);
+        Vector2 inputDirection = new Vector2(bottom.x, bottom.y);
 
         if (_PlayerMove == null)
             return;
-        _PlayerMove.PlayerAffectedMove(CalculatedDestinationPosFromStart, _WindController.WindLevel,
-                                                    UseForceMagnitude, angle, _DataManager.CurrentType - 51 + 3);
+        _PlayerMove.PlayerAffectedMove(inputDirection, _WindController.WindLevel,
+                                                    destinationPos, angle, _DataManager.CurrentType - 51 + 3);
         GameObject.Find("InGameSoundManager").GetComponent<CInGameSoundManager>().SoundEffect2();
         _IsPlay = true;
         _IsStart = true;

@@ -219,7 +219,7 @@ public class CTouchAndDrag : MonoBehaviour {
 	private void CalculatePlayerDestinationPos(int angle,int WindLevel)
 	{
 		//각도에 대한 처리를 통해서 m_TargetInterval 간격을 통한 목적지 위치 계산처리!
-		float zValue = (angle / 15  + WindLevel)* _TargetInterval;
+		float destinationPos = (angle / 15  + WindLevel)* _TargetInterval;
 
 		//회전에 대한 계산
 		Vector2 PlayerPos = new Vector2(0,1); //플레이어 위치
@@ -234,8 +234,8 @@ public class CTouchAndDrag : MonoBehaviour {
 		PlayerPos.y = sVal * oX + cVal * oY;
 
 		//회전된 값을 이용해서 목적지 벡터 계산
-		Vector2 zPos = new Vector2(PlayerPos.x,PlayerPos.y);
-		_PlayerMove.PlayerAffectedMove (zPos, WindLevel, zValue, angle, 0);
+		Vector2 inputDirection = new Vector2(PlayerPos.x,PlayerPos.y);
+		_PlayerMove.PlayerAffectedMove (inputDirection, WindLevel, destinationPos, angle, 0);
 
 		_ChanceCountManager.ChanceTextUpdate ();
 	}

@@ -223,7 +223,7 @@ public class CPlayManager : MonoBehaviour
     /// </summary>
     private void CalculatePlayerDestinationPos(int angle)
     {
-        float num = (angle / 15) + _WindConTroller.WindLevel;
+        float destinationPos = (angle / 15) + _WindConTroller.WindLevel;
 
         //매트릭스 계산으로 인한 회전
         Vector2 newPos = new Vector2(0, 1);
@@ -235,7 +235,7 @@ public class CPlayManager : MonoBehaviour
         newPos.y = _sinAngle * oldX + _cosAngle * oldY;
 
         //플레이어에게 전달
-        Vector2 _InputDirection = new Vector2(newPos.x, newPos.y);
+        Vector2 inputDirection = new Vector2(newPos.x, newPos.y);
         
         if(_PlayerMove == null)
         {
@@ -243,7 +243,7 @@ public class CPlayManager : MonoBehaviour
         }
       
         //플레이어에게 방향과 보정된 위치 전달
-        _PlayerMove.PlayerAffectedMove(_InputDirection, _WindConTroller.WindLevel, num, angle, _PattenConTroller.TypeNum);
+        _PlayerMove.PlayerAffectedMove(inputDirection, _WindConTroller.WindLevel, destinationPos, angle, _PattenConTroller.TypeNum);
 
         GameObject.Find("InGameSoundManager").GetComponent<CInGameSoundManager>().SoundEffect2();
         _IsPlay = true;

@@ -18,22 +18,22 @@ public class CPlayerCurve : MonoBehaviour
 
     IEnumerator PlayerStartCurveCoroutine(int WindLevel)//꺾이기 시작
     {
-        float num = 0;
+        float offset = 0;
         while (true)
         {
-            num += 0.01F;
-            transform.position = new Vector2(_Player.transform.position.x + num * WindLevel, _Player.transform.position.y);//→ 조금 이동
+            offset += 0.01F;
+            transform.position = new Vector2(_Player.transform.position.x + offset * WindLevel, _Player.transform.position.y);//→ 조금 이동
             yield return new WaitForSeconds(0.01F);
         }
     }
 
     IEnumerator PlayerEndCurveCoroutine(int WindLevel)
     {
-        float num = 0;
+        float offset = 0;
         while (true)
         {
-            num += 0.01F;
-            transform.position = new Vector2(_Player.transform.position.x - num * WindLevel, _Player.transform.position.y);//← 조금 이동
+            offset += 0.01F;
+            transform.position = new Vector2(_Player.transform.position.x - offset * WindLevel, _Player.transform.position.y);//← 조금 이동
             yield return new WaitForSeconds(0.01F);
         }
     }

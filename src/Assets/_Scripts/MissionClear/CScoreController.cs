@@ -148,7 +148,7 @@ public class CScoreController : MonoBehaviour
 
     void CheckBestScore()
     {
-        int temp = _StageLoadInfo.ClearReWardNum;
+        int clearReWard = _StageLoadInfo.ClearReWardNum;
         _UIManager.UpdateNextStageInfo();
 
         int recentClearindex = PlayerPrefs.GetInt("STAGE", 1);
@@ -170,7 +170,7 @@ public class CScoreController : MonoBehaviour
             PlayerPrefs.SetInt("STAGE", 101);
         }
 
-        PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + temp);
+        PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + clearReWard);
     }
 
     //구글 업적

@@ -12,9 +12,9 @@ public class CPatten40_1 : MonoBehaviour {
     public bool _IsPatten40_1End;
 
     private void Start() {
-        Patten10ScoreReset();
+        Patten40ScoreReset();
     }
-    public void Patten10ScoreReset() {
+    public void Patten40ScoreReset() {
         Patten40Score = _ScoreController.ClearScore * 0.1f;
         _Patten40ScoreText.text = Patten40Score.ToString();
     }
