@@ -51,7 +51,7 @@ public class CC_PlayManager : MonoBehaviour
     void MakePlayerPrefabs2()
     {
         _IsStart = false;
-        GameObject Player = Instantiate(_PlayerPrefab, _PlayerGenPos.position, Quaternion.identity) as GameObject;
+        GameObject Player = Instantiate(_PlayerPrefab, _PlayerGenPos.position, Quaternion.identity);
         _PlayerMove = Player.GetComponentInChildren<CPlayerMove>();
 
         Player.GetComponentInChildren<SpriteRenderer>().sprite = _DaggerSprites[PlayerPrefs.GetInt("RENTAL")];

@@ -75,7 +75,7 @@ public class CC_Target : MonoBehaviour
             col.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 
             _PlayerMove._PlayerTrail.SetActive(false);
-            GameObject _TargetGameObject = Instantiate(_TargetEffect, col.transform.position, Quaternion.identity) as GameObject;
+            GameObject _TargetGameObject = Instantiate(_TargetEffect, col.transform.position, Quaternion.identity);
 
             _TargetAni.Play("ImPact");
 
@@ -84,7 +84,7 @@ public class CC_Target : MonoBehaviour
             col.GetComponent<Collider2D>().enabled = false;
             col.GetComponent<Animator>().enabled = false;
             _ScoreController.AddScore(TargetScore);
-            GameObject _ScoreObjEffect = Instantiate(_ScoreEffect, col.transform.position, Quaternion.identity) as GameObject;
+            GameObject _ScoreObjEffect = Instantiate(_ScoreEffect, col.transform.position, Quaternion.identity);
             _ScoreObjEffect.GetComponent<CScoreEffect>().ShowScoreText(TargetScore);
             Destroy(_ScoreObjEffect, 1.0f);
             gameObject.SendMessage("PattenEffect", col.gameObject,SendMessageOptions.DontRequireReceiver);

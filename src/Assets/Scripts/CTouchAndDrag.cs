@@ -41,7 +41,7 @@ public class CTouchAndDrag : MonoBehaviour {
 	{
 		_ChanceCountManager.GameStart ();
 		//스폰위치에 플레이어 생성 시키기
-		GameObject playerOjb = Instantiate (_Player, _PlayerGenSpot.position, Quaternion.identity) as GameObject;
+		GameObject playerOjb = Instantiate (_Player, _PlayerGenSpot.position, Quaternion.identity);
 		_PlayerMove = playerOjb.GetComponentInChildren<CPlayerMove> ();
 	}
 

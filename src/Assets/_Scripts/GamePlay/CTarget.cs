@@ -112,7 +112,7 @@ public class CTarget : MonoBehaviour
 
             Destroy(col.GetComponent<Rigidbody2D>());
 
-            GameObject TargetClone = Instantiate(_TargetEffect, col.transform.position, Quaternion.identity) as GameObject;
+            GameObject TargetClone = Instantiate(_TargetEffect, col.transform.position, Quaternion.identity);
 
             _TargetAni.Play("ImPact");
 
@@ -140,7 +140,7 @@ public class CTarget : MonoBehaviour
             col.GetComponent<Collider2D>().enabled = false;
             col.GetComponent<Animator>().enabled = false;
 
-            GameObject ScoreClone = Instantiate(_ScoreEffect, col.transform.position, Quaternion.identity) as GameObject;
+            GameObject ScoreClone = Instantiate(_ScoreEffect, col.transform.position, Quaternion.identity);
 
             ScoreClone.GetComponent<CScoreEffect>().ShowScoreText(TargetScore);
 

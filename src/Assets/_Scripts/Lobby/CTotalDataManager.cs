@@ -64,7 +64,7 @@ public class CTotalDataManager : MonoBehaviour
             //스테이지 한장 정보
             string[] StageInfo = _StageData[i].Split(',');
 
-            GameObject _StageClone = Instantiate(_StagePrefab, Vector2.zero, Quaternion.identity) as GameObject;
+            GameObject _StageClone = Instantiate(_StagePrefab, Vector2.zero, Quaternion.identity);
 
             _StageInfoList.Add(_StageClone.GetComponent<CStageInfo>());
           

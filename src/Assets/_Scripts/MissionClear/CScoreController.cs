@@ -203,7 +203,7 @@ public class CScoreController : MonoBehaviour
         }
 
         //클리어 스테이지로 점수 보냄
-        Social.ReportScore((long)ClearStageIndex, "LEADERBOARD_ID", LeaderBoardCallBack);
+        Social.ReportScore(ClearStageIndex, "LEADERBOARD_ID", LeaderBoardCallBack);
     }
 
     public void AchievementCallback(bool result)

@@ -48,11 +48,11 @@ public class CTest : MonoBehaviour
 
             col.GetComponent<CDestinationMoveTargetCheck>().CheckMoveTarget();
 
-            GameObject ScoreClone = Instantiate(_ScoreEffect, col.transform.position, Quaternion.identity) as GameObject;
+            GameObject ScoreClone = Instantiate(_ScoreEffect, col.transform.position, Quaternion.identity);
 
             ScoreClone.GetComponent<CScoreEffect>().ShowScoreText(targetSCore);
 
-            GameObject go = Instantiate(_DestinationEffect, col.transform.position, Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(_DestinationEffect, col.transform.position, Quaternion.identity);
 
             col.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
             col.GetComponent<Animator>().enabled = false;

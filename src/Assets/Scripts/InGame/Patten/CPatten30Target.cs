@@ -47,7 +47,7 @@ public class CPatten30Target : MonoBehaviour {
                 col.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
                 _CPlayMove._PlayerTrail.SetActive(false);
                 col.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-                GameObject _Effect = Instantiate(_TargetEffect, col.transform.position, Quaternion.identity) as GameObject;
+                GameObject _Effect = Instantiate(_TargetEffect, col.transform.position, Quaternion.identity);
 
                 _TargetAni.Play("ImPact");
                 Destroy(_Effect, 0.15f);
@@ -77,7 +77,7 @@ public class CPatten30Target : MonoBehaviour {
                 col.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
                 Destroy(col.GetComponent<Rigidbody2D>());
 
-                GameObject _Effect = Instantiate(_TargetEffect, col.transform.position, Quaternion.identity) as GameObject;
+                GameObject _Effect = Instantiate(_TargetEffect, col.transform.position, Quaternion.identity);
                 _TargetAni.Play("ImPact");
                 Destroy(_Effect, 0.15f);
                 col.transform.SetParent(gameObject.transform);
@@ -85,7 +85,7 @@ public class CPatten30Target : MonoBehaviour {
 
                 col.GetComponent<Animator>().enabled = false;
 
-                GameObject _ScoreEffects = Instantiate(_ScoreEffect, col.transform.position, Quaternion.identity) as GameObject;
+                GameObject _ScoreEffects = Instantiate(_ScoreEffect, col.transform.position, Quaternion.identity);
                 _ScoreEffects.GetComponent<CScoreEffect>().ShowScoreText(TargetScore);
                 _ScoreConTroller.UpdateScore(TargetScore);
                 Destroy(_ScoreEffects, 1f);
